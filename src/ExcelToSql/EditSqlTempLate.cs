@@ -1,7 +1,6 @@
 using CCWin;
 using SqlBuilder.Code;
 using SqlBuilder.Model;
-using SqlBuilder.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -194,7 +193,7 @@ namespace SqlBuilder
                     // A placeholder already stored for this template keeps its saved index and
                     // script. A new one defaults to its row position as the column index, so the
                     // third new placeholder gets "2".
-                    map = GetTempMap(temp.SQLMap, _str, addIndex);
+                    map = GetTempMap(temp == null ? null : temp.SQLMap, _str, addIndex);
                     // The map id is always blanked here, so rows rebuilt from the text carry no
                     // stored map id into the next save.
                     this.DataG_SqlMap.Rows[addIndex].Cells["sqlmapid"].Value = string.Empty;

@@ -233,7 +233,7 @@ namespace SqlBuilder
                 row = sheet.GetRow(i);
                 // Rows are read until the first one whose mapped cells are all empty. Cells in
                 // unmapped columns do not keep the loop going.
-                if (CheckIsOver(row, allinfo.SQLMap))
+                if (row == null || CheckIsOver(row, allinfo.SQLMap))
                 {
                     break;
                 }

@@ -3,7 +3,6 @@
 
 using System;
 
-using DAO = Microsoft.Office.Interop.Access.Dao;
 
 using ADODB;
 

@@ -9,7 +9,6 @@ using System.Data.Odbc;
 using System.ComponentModel;
 using ADODB;
 using ADOX;
-using DAO; 
 
 namespace sqlbuilder
 {

@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using MdiTabControl;
 using System.Threading;
-using Excel = Microsoft.Office.Interop.Access.Dao;
 using ADOX;
 using ADODB;
 

@@ -6,7 +6,6 @@ namespace sqlbuilder
 	using ADODB;			//interop.adodb.2.8 need to set AdoDB type library to v2.8  --+
 	using ADOX;				//interop.adox.2.8 need to set ADOX type libarary	        NOT -2.7
 
-	using tornevanFKSearch1;
 	using Microsoft.Win32;
 
 

@@ -1089,5 +1089,21 @@ public partial class Form1 : System.Windows.Forms.Form
 		s2 = result;
 		return s2;
 	}
+	public string Encrypt(string S, ushort Key)
+	{
+		int i;
+		int c;
+		string result = "";
+
+		const int c1 = 52845;
+		const int c2 = 22719;
+		for (i = 0; i < S.Length; i++)
+		{
+			c = ((byte)S[i]) ^ Key >> 8;
+			result = result + Convert.ToChar(c);
+			Key = (ushort)((c + Key) * c1 + c2);
+		}
+		return result;
+	}
 }
 }
