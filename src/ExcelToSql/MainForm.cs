@@ -220,6 +220,8 @@ namespace SqlBuilder
                 return string.Empty;
             }
             var sheet = workbook.GetSheetAt(0);
+            // A cell missing from a row reads as an empty cell.
+            workbook.MissingCellPolicy = MissingCellPolicy.CREATE_NULL_AS_BLANK;
             IRow row = null;
             StringBuilder b = new StringBuilder();
             var str = string.Empty;

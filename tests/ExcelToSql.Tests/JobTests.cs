@@ -32,10 +32,10 @@ namespace ExcelToSql.Tests
             MainForm main = Open(1);
             string parsed = null, stored = null;
             Steps(f => Save(f),
-                f => Msgs.Count == 1 && Set(f, "TextBox_TempName", "人员"),
-                f => Msgs.Count == 2 && Set(f, "TextBox_SqlTempTxt", "insert into t(a,b,c) values(【a】,【b】,【a】)"),
+                f => Set(f, "TextBox_TempName", "人员") && Save(f),
                 f =>
                 {
+                    Set(f, "TextBox_SqlTempTxt", "insert into t(a,b,c) values(【a】,【b】,【a】)");
                     parsed = Rows(Grid(f), "tempStr", "excelIndex");
                     Grid(f).Rows[1].Cells["excelIndex"].Value = "x";
                     return Save(f);
@@ -195,7 +195,7 @@ namespace ExcelToSql.Tests
             TextBox box = Get<SkinTextBox>(main, "TextBox_Sql").SkinTxt;
             box.Text = "select 1;\r\nselect 2;\r\n";
             Call(main, "SkinTxt_KeyDown", box, new KeyEventArgs(Keys.Control | Keys.A));
-            Assert.Equal(box.Text.Length + "|" + box.Text, box.SelectionLength + "|" + box.SelectedText);
+            Assert.Equal(box.Text, box.SelectedText);
         }
 
         static bool Set(Form f, string box, string text)

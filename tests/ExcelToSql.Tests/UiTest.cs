@@ -22,6 +22,7 @@ namespace ExcelToSql.Tests
         Queue<Func<Form, bool>> steps = new Queue<Func<Form, bool>>();
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         DateTime deadline = DateTime.Now.AddSeconds(60);
+        bool busy;
 
         protected UiTest()
         {
@@ -44,8 +45,17 @@ namespace ExcelToSql.Tests
             }
             else if (DateTime.Now > deadline)
                 top.Close();
-            else if (steps.Count > 0 && steps.Peek()(top))
-                steps.Dequeue();
+            else if (steps.Count > 0 && !busy)
+            {
+                // Run outside the tick, so that the boxes a step opens are answered meanwhile.
+                busy = true;
+                top.BeginInvoke(new MethodInvoker(() =>
+                {
+                    if (steps.Peek()(top))
+                        steps.Dequeue();
+                    busy = false;
+                }));
+            }
         }
 
         protected void Steps(params Func<Form, bool>[] s)
@@ -115,6 +125,7 @@ namespace ExcelToSql.Tests
             timer.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
+            Application.DoEvents();
         }
     }
 }
