@@ -230,7 +230,7 @@ namespace sqlbuilder
 				"Table and data",
 				"Table only",
 				"Data only"});
-			this.toolStripComboBox2.Size = new System.Drawing.Size(130, 25);
+			this.toolStripComboBox2.Size = new System.Drawing.Size(150, 25);
 			this.toolStripTextBox1.AutoSize = false;
 			this.toolStripTextBox1.Size = new System.Drawing.Size(150, 25);
 			this.toolStripTextBox1.Text = "Schema/Database";
@@ -321,7 +321,7 @@ namespace sqlbuilder
 			// checkBox3
 			// 
 			this.checkBox3.AutoSize = true;
-			this.checkBox3.Location = new System.Drawing.Point(320, 6);
+			this.checkBox3.Location = new System.Drawing.Point(370, 6);
 			this.checkBox3.Name = "checkBox3";
 			this.checkBox3.Text = "Write directly to file";
 			// 

@@ -97,22 +97,22 @@ public partial class Form1 : System.Windows.Forms.Form
 		// Find header info
 		x = 0;
 		pos = -1;
-		while (x < 12)
+		while (x < 11)
 		{
 			x = x + 1;
 			if (Opt.restrict == bTrue)
 			{
 				if (x == 1 && !Opt.typeJpg) x = 2;
 				if (x == 2 && !Opt.typeBmp) x = 3;
-				if (x == 3 && !Opt.typeGif) x = 4;
-				if (x == 4 && !Opt.typeTif) x = 5;
+				if (x == 3 && !Opt.typeTif) x = 4;
+				if (x == 4 && !Opt.typeGif) x = 5;
 				if (x == 5 && !Opt.typeWmf) x = 6;
-				if (x == 6 && !Opt.typePng) x = 7;
+				if (x == 6 && !Opt.typePdf) x = 7;
 				if (x == 7 && !Opt.typeDoc) x = 8;
-				if (x == 8 && !Opt.typeMp3) x = 9;
+				if (x == 8 && !Opt.typeZip) x = 9;
 				if (x == 9 && !Opt.typeWav) x = 10;
-				if (x == 10 && !Opt.typeZip) x = 11;
-				if (x == 11 && !Opt.typePdf) x = 12;
+				if (x == 10 && !Opt.typeMp3) x = 11;
+				if (x == 11 && !Opt.typePng) break;
 			}
 			switch(x)
 			{
@@ -852,7 +852,7 @@ public partial class Form1 : System.Windows.Forms.Form
 						s1 = "varchar(40)";
 						break;
 					case 1:
-						s1 = "[varchar]";
+						s1 = "[varchar] (40)";
 						break;
 					case 2:
 						s1 = "varchar2(40)";

@@ -11,6 +11,11 @@ namespace sqlbuilder
 		static void Main()
 		{
 			Application.EnableVisualStyles();
+			// As Windows does for an unhandled error in a window's handler: show it and go on.
+			Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e)
+			{
+				MessageBox.Show(e.Exception.Message, "SQL Script Builder", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			};
 			Application.Run(CreateForm());
 		}
 

@@ -138,12 +138,14 @@ namespace sqlbuilder.Tests
 			return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ext);
 		}
 
-		// Loads the script into a new empty database with the engine's own client: what it writes to stderr.
+		// Loads the script into a new empty database (dropped after) with the engine's own client: what it writes to stderr.
 		static string Load(bool pg, string script)
 		{
 			string db = pg ? "-h localhost -U sqltest -v ON_ERROR_STOP=1 -q -d " : "-usqltest -psqltest -h127.0.0.1 ";
 			Client(pg, db + (pg ? "sqltest" : ""), "DROP DATABASE IF EXISTS gen_load;\nCREATE DATABASE gen_load;\n");
-			return Client(pg, db + "gen_load", script);
+			string err = Client(pg, db + "gen_load", script);
+			Client(pg, db + (pg ? "sqltest" : ""), "DROP DATABASE gen_load;\n");
+			return err;
 		}
 
 		static string Client(bool pg, string args, string input)

@@ -102,7 +102,8 @@ namespace sqlbuilder.Tests
 				FontDialog d = TestUtil.Field<FontDialog>(f, "fontDialog1");
 				TestUtil.Next(TestUtil.IsDialog, delegate (Form o)
 				{
-					TestUtil.Field<TextBox>(d, "fontsizeTextBox").Text = "20";
+					ListBox sizes = TestUtil.Field<ListBox>(d, "fontsizeListBox");
+					sizes.SelectedIndex = sizes.FindStringExact("20");
 					TestUtil.Field<Button>(d, "okButton").PerformClick();
 				});
 				TestUtil.Field<ToolStripMenuItem>(f, "fontToolStripMenuItem").PerformClick();
@@ -183,6 +184,7 @@ namespace sqlbuilder.Tests
 				SaveFileDialog d = TestUtil.Field<SaveFileDialog>(f, "saveFileDialog1");
 				TestUtil.Next(TestUtil.IsDialog, delegate (Form o)
 				{
+					TestUtil.Pump(); // lets Mono's file view finish listing the folder
 					TestUtil.Field<ComboBox>(d, "fileNameComboBox").Text = file;
 					TestUtil.Field<Button>(d, "openSaveButton").PerformClick();
 				});

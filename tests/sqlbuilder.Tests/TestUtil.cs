@@ -54,29 +54,26 @@ namespace sqlbuilder.Tests
 			throw new MissingFieldException(name);
 		}
 
-		// Runs act, from a timer, on the next shown form that match accepts (gives up after 10 s).
+		// Runs act on the next shown form that match accepts (gives up after 10 s). It watches from
+		// Application.Idle, not a Timer: under Mono, Form1.MemberIdle keeps the queue busy and starves timers.
 		public static void Next(Predicate<Form> match, Action<Form> act)
 		{
-			Timer t = new Timer();
-			int ticks = 0;
-			t.Interval = 100;
-			t.Tick += delegate
+			DateTime end = DateTime.Now.AddSeconds(10);
+			EventHandler watch = null;
+			watch = delegate
 			{
-				if (++ticks > 100)
-					t.Stop();
 				Form found = null;
 				foreach (Form f in Application.OpenForms)
 				{
 					if (f.Visible && match(f))
 						found = f;
 				}
+				if (found != null || DateTime.Now > end)
+					Application.Idle -= watch;
 				if (found != null)
-				{
-					t.Stop();
 					act(found);
-				}
 			};
-			t.Start();
+			Application.Idle += watch;
 		}
 
 		public static void Next<T>(Action<T> act) where T : Form
