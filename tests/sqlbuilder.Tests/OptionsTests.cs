@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Specialized;
-using System.Configuration;
 using System.IO;
-using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -153,44 +151,38 @@ namespace sqlbuilder.Tests
 			}
 		}
 
-		// Form9 reads the program's App.config settings: this test host gets them as sqlbuilder.exe.config has them.
-		static void Setting(string name, string value)
+		static string Check(Form1 f, DialogResult answer)
 		{
-			NameValueCollection s = ConfigurationManager.AppSettings;
-			typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(s, false, null);
-			s[name] = value;
+			string said = null;
+			TestUtil.Next<Form9>(delegate (Form9 o)
+			{
+				TestUtil.Message(answer, delegate (string s) { said = s; });
+				o.button1.PerformClick();
+				o.Close();
+			});
+			Menu(f, "checkForUpdateToolStripMenuItem");
+			return said;
 		}
 
 		[Fact]
 		public void UpdateCheckAndAbout()
 		{
-			string same = Path.GetTempFileName();
-			File.WriteAllText(same, Form1.ProgVersion);
-			Setting("UpdateUrl", ConfigurationManager.OpenExeConfiguration(typeof(Form1).Assembly.Location).AppSettings.Settings["UpdateUrl"].Value);
 			Form1 f = TestUtil.Start();
 			try
 			{
-				string newer = null, upToDate = null, about = null;
-				TestUtil.Next<Form9>(delegate (Form9 o)
-				{
-					TestUtil.Message(DialogResult.No, delegate (string s) { newer = s; });
-					o.button1.PerformClick();
-					Setting("UpdateUrl", new Uri(same).AbsoluteUri);
-					TestUtil.Message(DialogResult.OK, delegate (string s) { upToDate = s; });
-					o.button1.PerformClick();
-					o.Close();
-				});
-				Menu(f, "checkForUpdateToolStripMenuItem");
+				string newer = Check(f, DialogResult.No);
 				Assert.Matches(@"^New version available ! \([0-9.]+\) your version is \(2\.1\.0\.47\) Would you like to visit SQL Script Builder web site \?$", newer);
-				Assert.Equal("You are up to date !", upToDate);
+				Form1.ProgVersion = Regex.Match(newer, "[0-9.]{3,}").Value;
+				Assert.Equal("You are up to date !", Check(f, DialogResult.OK));
+				string about = null;
 				TestUtil.Next<Form12>(delegate (Form12 o) { about = o.label2.Text + " " + o.label3.Text; o.Close(); });
 				Menu(f, "aboutToolStripMenuItem");
-				Assert.Equal("Version 2.1.0.47 Day " + Program.EvalDay() + " of evaluation period.", about);
+				Assert.Equal("Version " + Form1.ProgVersion + " Day " + Program.EvalDay() + " of evaluation period.", about);
 			}
 			finally
 			{
 				f.Close();
-				File.Delete(same);
+				Form1.ProgVersion = "2.1.0.47";
 			}
 		}
 	}
