@@ -50,34 +50,6 @@ namespace sqlbuilder.Tests
 		static MdiTabControl.TabControl Tabs(Form1 f) { return TestUtil.Field<MdiTabControl.TabControl>(f, "tabControl1"); }
 		static Form2 LastTab(Form1 f) { return (Form2)Tabs(f).TabPages[Tabs(f).TabPages.Count - 1].Form; }
 
-		// Selects the node at path below "ODBC System Sources", listing tables on the way as a double-click does.
-		static TreeNode Select(Form1 f, params string[] path)
-		{
-			TreeView tv = TestUtil.Field<TreeView>(f, "treeView1");
-			TreeNode n = tv.Nodes[0];
-			foreach (string p in path)
-			{
-				TreeNode next = null;
-				foreach (TreeNode c in n.Nodes)
-				{
-					if (c.Text == p)
-						next = c;
-				}
-				n = next;
-				tv.SelectedNode = n;
-				if (n.Level == 1)
-					f.ListTables();
-				else if (n.ImageIndex == 2)
-					f.ListSchemaTables();
-			}
-			return n;
-		}
-
-		static void DoubleClick(Form1 f)
-		{
-			typeof(Form1).GetMethod("treeView1_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
-		}
-
 		static void MenuGenerate(Form1 f)
 		{
 			TestUtil.Field<ToolStripMenuItem>(f, "generateSQLToolStripMenuItem").PerformClick();
@@ -170,7 +142,7 @@ namespace sqlbuilder.Tests
 		{
 			Run(delegate (Form1 f)
 			{
-				Select(f, "mariadb_test");
+				TestUtil.Select(f, "mariadb_test");
 				string[] creates = { "CREATE TABLE `gen_orders` (\r\n\t`id` int (10) PRIMARY KEY NOT NULL,\r\n\t`customer_id` int (10) NOT NULL,\r\n\t`amount` double\r\n);\r\n",
 					"CREATE TABLE [gen_orders] (\r\n\t[id] [int] PRIMARY KEY NOT NULL,", "CREATE TABLE GEN_ORDERS (\r\n\tid number PRIMARY KEY NOT NULL,",
 					"CREATE TABLE gen_orders (\r\n\tid integer PRIMARY KEY NOT NULL,", "CREATE TABLE gen_orders (\r\n\tid integer PRIMARY KEY NOT NULL," };
@@ -209,7 +181,7 @@ namespace sqlbuilder.Tests
 
 				Combo(f, "toolStripComboBox2").SelectedIndex = 0;
 				f.toolStripComboBox1.SelectedIndex = 4;
-				Select(f, "pg_test");
+				TestUtil.Select(f, "pg_test");
 				Pick("gen.customer", "gen.orders");
 				string pg = Gen(f, MenuGenerate);
 				Assert.Contains("INSERT INTO customer (id, name, balance, born, created, active, note, photo) VALUES ('1', 'O''Brien', '12.50', '1980-05-31', '2020-12-31 23:59:58', '1', 'back\\slash', 'FFD8FFE000104A4649460001');\r\n", pg);
@@ -223,27 +195,27 @@ namespace sqlbuilder.Tests
 			Run(delegate (Form1 f)
 			{
 				f.Opt.subset = true;
-				Select(f, "mariadb_test", "gen_orders");
+				TestUtil.Select(f, "mariadb_test", "gen_orders");
 				Subset(1, null, null, null);
-				Assert.Equal(6, Count(Gen(f, DoubleClick), "INSERT"));
+				Assert.Equal(6, Count(Gen(f, TestUtil.DoubleClick), "INSERT"));
 				Assert.Equal("gen_orders", LastTab(f).Text);
 				Subset(2, "2", "4", null);
-				string range = Gen(f, DoubleClick);
+				string range = Gen(f, TestUtil.DoubleClick);
 				Assert.Equal(3, Count(range, "INSERT"));
 				Assert.StartsWith("CREATE TABLE `gen_orders`", range);
 				Assert.Contains("VALUES ('2', '1', '100');\r\nINSERT INTO `gen_orders` (`id`, `customer_id`, `amount`) VALUES ('3',", range);
 				Assert.Contains(" - Table gen_orders - Subset from 2 to 4 (3 Rows) exported.", TestUtil.Field<RichTextBox>(f, "richTextBox1").Text);
 				Subset(3, null, null, "customer_id = 2");
-				Assert.Equal(3, Count(Gen(f, DoubleClick), "VALUES ('"));
+				Assert.Equal(3, Count(Gen(f, TestUtil.DoubleClick), "VALUES ('"));
 				int tabs = Tabs(f).TabPages.Count;
 				Subset(0, null, null, null);
-				Assert.Null(Gen(f, DoubleClick));
+				Assert.Null(Gen(f, TestUtil.DoubleClick));
 				Assert.Equal(tabs, Tabs(f).TabPages.Count);
 
 				f.toolStripComboBox1.SelectedIndex = 4;
-				Select(f, "pg_test", "gen", "orders");
+				TestUtil.Select(f, "pg_test", "gen", "orders");
 				Subset(3, null, null, "amount > 5");
-				string pg = Gen(f, DoubleClick);
+				string pg = Gen(f, TestUtil.DoubleClick);
 				Assert.Equal("gen.orders", LastTab(f).Text);
 				Assert.Contains("INSERT INTO orders (id, customer_id, amount) VALUES ('2', '1', '100');\r\n", pg);
 				Assert.Equal(2, Count(pg, "INSERT"));
@@ -258,7 +230,7 @@ namespace sqlbuilder.Tests
 				"gen_orders;customer_id;gen_customer;id;1;01/01/2024;", "gen_missing;x;gen_customer;id;0;01/01/2024;" });
 			Run(delegate (Form1 f)
 			{
-				Select(f, "mariadb_test");
+				TestUtil.Select(f, "mariadb_test");
 				string[] said = new string[6];
 				Pick("gen_customer", "gen_orders");
 				TestUtil.Message(DialogResult.Yes, delegate (string s) { });
@@ -310,9 +282,9 @@ namespace sqlbuilder.Tests
 			{
 				Check(f, "checkBox3").Checked = true;
 				f.Opt.encoding = 1;
-				Select(f, "mariadb_test", "gen_orders");
+				TestUtil.Select(f, "mariadb_test", "gen_orders");
 				FileAnswer(file);
-				Assert.Null(Gen(f, DoubleClick));
+				Assert.Null(Gen(f, TestUtil.DoubleClick));
 				Assert.StartsWith("CREATE TABLE `gen_orders`", File.ReadAllText(file, Encoding.Unicode));
 				Assert.Equal(0, File.ReadAllBytes(file)[1]);
 				Check(f, "checkBox3").Checked = false;
@@ -325,8 +297,8 @@ namespace sqlbuilder.Tests
 		{
 			Run(delegate (Form1 f)
 			{
-				Select(f, "mariadb_test", "gen_orders");
-				Gen(f, DoubleClick);
+				TestUtil.Select(f, "mariadb_test", "gen_orders");
+				Gen(f, TestUtil.DoubleClick);
 				Form2 tab = LastTab(f);
 				tab.richTextBox1.Text = tab.richTextBox1.Text + "-- é\r\n";
 				Encoding[] encodings = { Encoding.Default, Encoding.Unicode, Encoding.UTF8, Encoding.ASCII };
@@ -362,8 +334,8 @@ namespace sqlbuilder.Tests
 				// "gen spaced" is read as `gen spaced` after [..] and ".." fail; the schema box goes in front
 				f.Opt.replace = true;
 				f.toolStripTextBox1.Text = "db";
-				Select(f, "mariadb_test", "gen spaced");
-				Assert.StartsWith("CREATE TABLE `db`.`gen_spaced` (\r\n\t`id` int (10) PRIMARY KEY NOT NULL,\r\n\t`a_b` varchar (10)\r\n);\r\nINSERT INTO `db`.`gen_spaced` (`id`, `a_b`) VALUES ('1', 'x');", Gen(f, DoubleClick));
+				TestUtil.Select(f, "mariadb_test", "gen spaced");
+				Assert.StartsWith("CREATE TABLE `db`.`gen_spaced` (\r\n\t`id` int (10) PRIMARY KEY NOT NULL,\r\n\t`a_b` varchar (10)\r\n);\r\nINSERT INTO `db`.`gen_spaced` (`id`, `a_b`) VALUES ('1', 'x');", Gen(f, TestUtil.DoubleClick));
 			});
 		}
 
@@ -431,13 +403,13 @@ namespace sqlbuilder.Tests
 				// the SET line heads the script; MS SQL: GO after DROP, CREATE and every gostats INSERTs
 				f.Opt.PGdateOption = 0;
 				f.toolStripComboBox1.SelectedIndex = 4;
-				Select(f, "pg_test", "gen", "customer");
-				Assert.StartsWith("SET DATESTYLE TO 'ISO, MDY';\r\nCREATE TABLE customer", Gen(f, DoubleClick));
+				TestUtil.Select(f, "pg_test", "gen", "customer");
+				Assert.StartsWith("SET DATESTYLE TO 'ISO, MDY';\r\nCREATE TABLE customer", Gen(f, TestUtil.DoubleClick));
 				f.toolStripComboBox1.SelectedIndex = 1;
 				f.Opt.gostats = 4;
 				Check(f, "checkBox1").Checked = true;
-				Select(f, "mariadb_test", "gen_orders");
-				string ms = Gen(f, DoubleClick);
+				TestUtil.Select(f, "mariadb_test", "gen_orders");
+				string ms = Gen(f, TestUtil.DoubleClick);
 				Assert.StartsWith("SET DATEFORMAT dmy;\r\nDROP TABLE [gen_orders];\r\nGO\r\nCREATE TABLE [gen_orders] (", ms);
 				Assert.Contains(");\r\nGO\r\nINSERT", ms);
 				Assert.Contains("VALUES ('4', '2', '1');\r\nGO\r\nINSERT", ms);
@@ -452,11 +424,11 @@ namespace sqlbuilder.Tests
 			{
 				Check(f, "checkBox2").Checked = true;
 				f.Opt.subset = true;
-				Select(f, "mariadb_test", "gen_orders");
+				TestUtil.Select(f, "mariadb_test", "gen_orders");
 				string said = null;
 				TestUtil.Next(delegate (Form o) { return o.GetType().Name == "MessageBoxForm" && TestUtil.Field<string>(o, "msgbox_text") != f.langset.MsgDoYouWant; },
 					delegate (Form o) { said = TestUtil.Field<string>(o, "msgbox_text"); o.DialogResult = DialogResult.OK; });
-				Assert.Equal(5, Count(Gen(f, DoubleClick), "INSERT"));
+				Assert.Equal(5, Count(Gen(f, TestUtil.DoubleClick), "INSERT"));
 				Assert.Equal(f.langset.MsgDebugModeON, said);
 			});
 		}

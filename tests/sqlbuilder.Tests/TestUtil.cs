@@ -96,5 +96,33 @@ namespace sqlbuilder.Tests
 		{
 			return f.GetType().Name == "DialogForm";
 		}
+
+		// Selects the node at path below "ODBC System Sources", listing tables on the way as a double-click does.
+		public static TreeNode Select(Form1 f, params string[] path)
+		{
+			TreeView tv = TestUtil.Field<TreeView>(f, "treeView1");
+			TreeNode n = tv.Nodes[0];
+			foreach (string p in path)
+			{
+				TreeNode next = null;
+				foreach (TreeNode c in n.Nodes)
+				{
+					if (c.Text == p)
+						next = c;
+				}
+				n = next;
+				tv.SelectedNode = n;
+				if (n.Level == 1)
+					f.ListTables();
+				else if (n.ImageIndex == 2)
+					f.ListSchemaTables();
+			}
+			return n;
+		}
+
+		public static void DoubleClick(Form1 f)
+		{
+			typeof(Form1).GetMethod("treeView1_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+		}
 	}
 }
