@@ -10,8 +10,7 @@ namespace sqlbuilder.Tests
 	// Export to XML, CSV and MDB as a user runs them: a source, the folder or file dialog, Form8, Form13.
 	public class FormsTests : IDisposable
 	{
-		static string OptionsFile = Path.Combine(TestUtil.Dir, "options.dat");
-		byte[] saved = File.ReadAllBytes(OptionsFile);
+		byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
 		string dir = Path.Combine(Path.GetTempPath(), "forms-" + Guid.NewGuid());
 		Form1 f;
 
@@ -40,7 +39,7 @@ namespace sqlbuilder.Tests
 		public void Dispose()
 		{
 			f.Close();
-			File.WriteAllBytes(OptionsFile, saved);
+			File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			Directory.Delete(dir, true);
 		}
 

@@ -12,12 +12,11 @@ namespace sqlbuilder.Tests
 	// Generate SQL (AddDoc) on the tables of gen-mysql.sql (mariadb_test) and gen-pg.sql (pg_test, schema gen), which .ci/run loads.
 	public class GenerateTests
 	{
-		static string OptionsFile = Path.Combine(TestUtil.Dir, "options.dat");
 
 		// The main window with the test sources' login and plain options; options.dat comes back as it was.
 		static void Run(Action<Form1> body)
 		{
-			byte[] saved = File.ReadAllBytes(OptionsFile);
+			byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
 			Form1 f = TestUtil.Start();
 			try
 			{
@@ -41,7 +40,7 @@ namespace sqlbuilder.Tests
 			finally
 			{
 				f.Close();
-				File.WriteAllBytes(OptionsFile, saved);
+				File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			}
 		}
 

@@ -8,7 +8,6 @@ namespace sqlbuilder.Tests
 {
 	public class MainWindowTests
 	{
-		static string OptionsFile = Path.Combine(TestUtil.Dir, "options.dat");
 
 		static string Item(Form1 f, string name)
 		{
@@ -45,8 +44,8 @@ namespace sqlbuilder.Tests
 		[Fact]
 		public void DamagedOptionsFileGivesMessageAndDefaults()
 		{
-			byte[] saved = File.ReadAllBytes(OptionsFile);
-			File.WriteAllBytes(OptionsFile, new byte[] { 1, 2, 3 });
+			byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
+			File.WriteAllBytes(TestUtil.OptionsFile, new byte[] { 1, 2, 3 });
 			string said = null;
 			TestUtil.Message(DialogResult.OK, delegate (string s) { said = s; });
 			Form1 f = TestUtil.Start();
@@ -60,14 +59,14 @@ namespace sqlbuilder.Tests
 			finally
 			{
 				f.Close();
-				File.WriteAllBytes(OptionsFile, saved);
+				File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			}
 		}
 
 		[Fact]
 		public void OptionsFileRoundTrip()
 		{
-			byte[] saved = File.ReadAllBytes(OptionsFile);
+			byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
 			Form1 f = TestUtil.Start();
 			f.toolStripComboBox1.SelectedIndex = 4;
 			f.toolStripTextBox1.Text = "sales";
@@ -87,7 +86,7 @@ namespace sqlbuilder.Tests
 			finally
 			{
 				g.Close();
-				File.WriteAllBytes(OptionsFile, saved);
+				File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			}
 		}
 
@@ -119,7 +118,7 @@ namespace sqlbuilder.Tests
 		[Fact]
 		public void FrenchRelabelsAndEnglishAsksRestart()
 		{
-			byte[] saved = File.ReadAllBytes(OptionsFile);
+			byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
 			Form1 f = TestUtil.Start();
 			try
 			{
@@ -137,14 +136,14 @@ namespace sqlbuilder.Tests
 			finally
 			{
 				f.Close();
-				File.WriteAllBytes(OptionsFile, saved);
+				File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			}
 		}
 
 		[Fact]
 		public void SetLanguageKeyRules()
 		{
-			byte[] saved = File.ReadAllBytes(OptionsFile);
+			byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
 			string lng = Path.Combine(TestUtil.Dir, "languages", "Rules.lng");
 			File.WriteAllLines(lng, new string[] { "MenuFile=Datei", "MenuExit = Ende", "//MenuAbout=Info",
 				"MenuFont=see http://x", "MenuCheck=a=b", "MenuLogin=Konto", "HintGenerateSQL=Los" });
@@ -168,7 +167,7 @@ namespace sqlbuilder.Tests
 			{
 				f.Close();
 				File.Delete(lng);
-				File.WriteAllBytes(OptionsFile, saved);
+				File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			}
 		}
 

@@ -9,7 +9,6 @@ namespace sqlbuilder.Tests
 	// Options, Login, Add ODBC source, Check for update and About, opened from the menus.
 	public class OptionsTests
 	{
-		static string OptionsFile = Path.Combine(TestUtil.Dir, "options.dat");
 
 		static void Menu(Form1 f, string item)
 		{
@@ -19,7 +18,7 @@ namespace sqlbuilder.Tests
 		[Fact]
 		public void OptionsShowAppliedAndReadBack()
 		{
-			byte[] saved = File.ReadAllBytes(OptionsFile);
+			byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
 			Form1 f = TestUtil.Start();
 			Form1 g = null;
 			try
@@ -61,7 +60,7 @@ namespace sqlbuilder.Tests
 				f.Close();
 				if (g != null)
 					g.Close();
-				File.WriteAllBytes(OptionsFile, saved);
+				File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			}
 		}
 

@@ -8,15 +8,14 @@ namespace sqlbuilder.Tests
 	// The rules the jobs rest on: column types and their conversion per target, BLOB file types, primary keys.
 	public class RuleTests : IDisposable
 	{
-		static string OptionsFile = Path.Combine(TestUtil.Dir, "options.dat");
-		byte[] saved = File.ReadAllBytes(OptionsFile);
+		byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
 		string dir = Path.Combine(Path.GetTempPath(), "rules-" + Guid.NewGuid());
 		Form1 f = TestUtil.Start();
 
 		public void Dispose()
 		{
 			f.Close();
-			File.WriteAllBytes(OptionsFile, saved);
+			File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			if (Directory.Exists(dir))
 				Directory.Delete(dir, true);
 		}

@@ -9,8 +9,7 @@ namespace sqlbuilder.Tests
 	// The source tree as a user opens it (double-clicks), and a source's Configure and Delete.
 	public class SourcesTests : IDisposable
 	{
-		static string OptionsFile = Path.Combine(TestUtil.Dir, "options.dat");
-		byte[] saved = File.ReadAllBytes(OptionsFile);
+		byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
 		Form1 f = TestUtil.Start();
 		TreeView tree;
 
@@ -27,7 +26,7 @@ namespace sqlbuilder.Tests
 		public void Dispose()
 		{
 			f.Close();
-			File.WriteAllBytes(OptionsFile, saved);
+			File.WriteAllBytes(TestUtil.OptionsFile, saved);
 		}
 
 		TreeNode Open(TreeNode parent, string text, int image)

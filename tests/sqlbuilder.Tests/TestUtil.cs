@@ -22,6 +22,7 @@ namespace sqlbuilder.Tests
 		}
 
 		public static string Dir { get { return Application.StartupPath; } }
+		public static string OptionsFile { get { return Path.Combine(Dir, "options.dat"); } }
 
 		// Unregistered, as Program.Main creates it; shown, loaded.
 		public static Form1 Start()
