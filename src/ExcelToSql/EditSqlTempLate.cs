@@ -286,7 +286,8 @@ namespace SqlBuilder
             // Ctrl+A selects the whole template text whichever control has focus.
             if (e.Control && e.KeyCode == Keys.A)
             {
-                TextBox_SqlTempTxt.SkinTxt.SelectAll();
+                // Mono's Select keeps the last selection's length, so the caret goes to the start first.
+                TextBox_SqlTempTxt.SkinTxt.Select(0, 0); TextBox_SqlTempTxt.SkinTxt.Select(0, TextBox_SqlTempTxt.SkinTxt.TextLength); e.Handled = true;
             }
         }
     }

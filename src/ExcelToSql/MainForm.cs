@@ -35,7 +35,8 @@ namespace SqlBuilder
             // This handler adds Ctrl+A select-all to the SQL output box.
             if (e.Control && e.KeyCode == Keys.A)
             {
-                TextBox_Sql.SkinTxt.SelectAll();
+                // Mono's Select keeps the last selection's length, so the caret goes to the start first.
+                TextBox_Sql.SkinTxt.Select(0, 0); TextBox_Sql.SkinTxt.Select(0, TextBox_Sql.SkinTxt.TextLength); e.Handled = true;
             }
         }
 

@@ -744,6 +744,7 @@ namespace sqlbuilder
 			DialogResult KK=MessageBox.Show("You must restart SQL Script Builder for changes to take effect. Restart Now ?", "SQL Script Builder", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (KK==DialogResult.Yes)
 			{
+				SaveOptions();
 				Application.Restart();
 			}
 		}

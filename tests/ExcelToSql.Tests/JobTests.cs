@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CCWin.SkinControl;
 using NPOI.HSSF.UserModel;
@@ -194,9 +196,27 @@ namespace ExcelToSql.Tests
             MainForm main = Open();
             TextBox box = Get<SkinTextBox>(main, "TextBox_Sql").SkinTxt;
             box.Text = "select 1;\r\nselect 2;\r\n";
-            Call(main, "SkinTxt_KeyDown", box, new KeyEventArgs(Keys.Control | Keys.A));
+            box.Focus();
+            box.Select(0, 0);
+            // Xvfb has no window manager: give the window the X input focus, so that SendKeys finds it active.
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XSetInputFocus(display, main.Handle, 2, IntPtr.Zero);
+            XCloseDisplay(display);
+            SendKeys.SendWait("^a");
+            Application.DoEvents();
+            Assert.Equal(box.Text, box.SelectedText);
+            // Again from the middle, after that selection.
+            SendKeys.SendWait("^{HOME}{DOWN}^a");
+            Application.DoEvents();
             Assert.Equal(box.Text, box.SelectedText);
         }
+
+        [DllImport("libX11")]
+        static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")]
+        static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [DllImport("libX11")]
+        static extern int XCloseDisplay(IntPtr display);
 
         static bool Set(Form f, string box, string text)
         {
