@@ -581,6 +581,8 @@ namespace sqlbuilder{
 													// One message covers every failure in the retry
 													// chain, including bad range input or a bad filter,
 													// and it ends the whole export, not just this table.
+													if (myConnection!=null)
+														myConnection.Close();
 													MessageBox.Show("Problem with table name with space in it","SQL Script Builder");
 													return;
 												}
@@ -588,6 +590,8 @@ namespace sqlbuilder{
 										}
 										else //if no '.' in table name
 										{
+											if (myConnection!=null)
+												myConnection.Close();
 											MessageBox.Show("Problem with table name with space in it","SQL Script Builder");
 											return;
 										}
@@ -610,9 +614,15 @@ namespace sqlbuilder{
 							// again before Fill, which opens and closes it when it finds it
 							// closed.
 							myConnection.Open();
-							//get the number of rows for this selectcommand
-							frm4 = new Form13(this,System.Convert.ToInt32(myOdbcCommand5.ExecuteScalar()));
-							myConnection.Close();
+							try
+							{
+								//get the number of rows for this selectcommand
+								frm4 = new Form13(this,System.Convert.ToInt32(myOdbcCommand5.ExecuteScalar()));
+							}
+							finally
+							{
+								myConnection.Close();
+							}
 							
 							if (frm4.ShowDialog() == DialogResult.OK)
 							{

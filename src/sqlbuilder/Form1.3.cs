@@ -499,6 +499,7 @@ namespace sqlbuilder
 												// When every quoting form fails, the whole export
 												// stops here. Tables already written stay on disk,
 												// and no end line is logged.
+												if(ss!=null) ss.Close();
 												MessageBox.Show("Problem with table name with space in it","SQL Script Builder");
 												return;
 											} //catch
@@ -509,6 +510,7 @@ namespace sqlbuilder
 									}//if(tname[i].Contains(".")) // sheet with spaces
 									else
 									{
+										if(ss!=null) ss.Close();
 										MessageBox.Show("Problem with table name with space in it","SQL Script Builder");
 										return;
 									}
@@ -534,9 +536,16 @@ namespace sqlbuilder
 					{                        
                          
 						OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM "+tname[i],ss);
+						Form13 x;
 						ss.Open();	
-						Form13 x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
-						ss.Close();	
+						try
+						{
+							x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));
+						}
+						finally
+						{
+							ss.Close();
+						}
 						
 						if(x.ShowDialog()==DialogResult.OK)
 						{							

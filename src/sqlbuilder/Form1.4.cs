@@ -457,6 +457,7 @@ namespace sqlbuilder
                                                     {
                                                         // Both owner.table forms failed, so the export
                                                         // stops. Tables read so far are never written.
+                                                        myConnection.Close();
                                                         MessageBox.Show("Problem with table name with space in it", "SQL Script Builder");
                                                         return;
                                                     }
@@ -464,6 +465,7 @@ namespace sqlbuilder
                                             }
                                             else
                                             {
+                                                myConnection.Close();
                                                 MessageBox.Show("Problem with table name with space in it", "SQL Script Builder");
                                                 return;
                                             }
@@ -481,9 +483,16 @@ namespace sqlbuilder
                             if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == ok)
                             {
                                 OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM " + selectedTables[i], myConnection);
+                                Form13 form13;
                                 myConnection.Open();
-                                Form13 form13 = new Form13(this, Convert.ToInt32(countCMD.ExecuteScalar()));
-                                myConnection.Close();
+                                try
+                                {
+                                    form13 = new Form13(this, Convert.ToInt32(countCMD.ExecuteScalar()));
+                                }
+                                finally
+                                {
+                                    myConnection.Close();
+                                }
 
                                 if (form13.ShowDialog() == DialogResult.OK)
                                 {
@@ -672,12 +681,12 @@ namespace sqlbuilder
                     //Finds primary key of table and sets it for .mdb table
                     for (int i = 0; i < selectedTables.Length; i++)
                     {
+                        foundCSVorTXT = false;
                         if (selectedTables[i].Contains("."))
                         {
                             threetables = selectedTables[i].Split('.');
                             // Names with a csv, asc, tab or txt second part count as text-file
-                            // sources, which get no primary key. The flag is never reset, so every
-                            // table after the first such name is also skipped.
+                            // sources, which get no primary key.
                             if (threetables[1] == "csv" || threetables[1] == "asc" || threetables[1] == "tab" || threetables[1] == "txt")
                             {
                                 foundCSVorTXT = true;

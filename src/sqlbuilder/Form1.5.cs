@@ -135,8 +135,14 @@ namespace sqlbuilder
 				// The ODBC connection is opened only for the schema query and closed again for
 				// each table.
 				ODBC.Open();
-				schemaTable = ODBC.GetSchema("Columns", restrictions3);
-				ODBC.Close();
+				try
+				{
+					schemaTable = ODBC.GetSchema("Columns", restrictions3);
+				}
+				finally
+				{
+					ODBC.Close();
+				}
 
 				NewTable=new ADOX.TableClass();
 				NewTable.ParentCatalog=dbs;
@@ -249,6 +255,7 @@ namespace sqlbuilder
                 AddRichLine(this.richTextBox1, System.DateTime.Now.ToString()+" - Structure of table " + dt.TableName+ " imported.\r\n", c);
                 this.richTextBox1.ScrollToCaret();
 			}
+			((ADODB.Connection)dbs.ActiveConnection).Close();
 			dbs = null;
 			return;
 		}
@@ -300,6 +307,8 @@ namespace sqlbuilder
 			}
 			catch (Exception)
 			{
+				if (_Connection != null && _Connection.State != 0)
+					_Connection.Close();
 				result = false;
                 return result;
 			}
@@ -407,8 +416,14 @@ namespace sqlbuilder
 				}
 				schemaTable = new DataTable();
 				ODBC.Open();
-				schemaTable = ODBC.GetSchema("Columns", restrictions3);
-				ODBC.Close();
+				try
+				{
+					schemaTable = ODBC.GetSchema("Columns", restrictions3);
+				}
+				finally
+				{
+					ODBC.Close();
+				}
 				if (tableTipus == "")
 				{
 					tbname = tableName;
@@ -566,16 +581,22 @@ namespace sqlbuilder
 				string conStr2 = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + path + ";Persist Security Info=False";
 				OleDbConnection OLEDBcon = new OleDbConnection(conStr2);
 				OleDBcmd = new OleDbCommand();
-				// For example: CREATE TABLE dbo_Orders ([Id] INT, [Name] TEXT(50), PRIMARY
+				// For example: CREATE TABLE [dbo_Orders] ([Id] INT, [Name] TEXT(50), PRIMARY
 				// KEY([Id])).
-				OleDBcmd.CommandText = "CREATE TABLE "+ tbname + " " + createDbSQL;
+				OleDBcmd.CommandText = "CREATE TABLE ["+ tbname + "] " + createDbSQL;
 				
 				OleDBcmd.CommandType = CommandType.Text;
 				OleDBcmd.Connection = OLEDBcon;
 				
 				OLEDBcon.Open();
-				OleDBcmd.ExecuteNonQuery();
-				OLEDBcon.Close();
+				try
+				{
+					OleDBcmd.ExecuteNonQuery();
+				}
+				finally
+				{
+					OLEDBcon.Close();
+				}
 			}
 		}
 	}

@@ -782,6 +782,7 @@ namespace sqlbuilder
             Form9 form = null;
             form = new Form9(Form1.ProgVersion, this);
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>

@@ -105,13 +105,14 @@ namespace sqlbuilder
 
 			// DEBUT OPTIONS
 	
-			BinaryReader r = new BinaryReader(File.Open(Application.StartupPath+@"\options.dat" , FileMode.Open));  
+			BinaryReader r = null;
 				
 			// These reads must keep the exact order and types in which options.dat was written,
 			// since BinaryReader stores no field names. Adding, removing or reordering one field
 			// shifts every later value, or throws at the end of the file.
 			try
 			{
+					r = new BinaryReader(File.Open(Application.StartupPath+@"\options.dat" , FileMode.Open));
 					Opt.format = r.ReadInt32();
 					Opt.output = r.ReadInt32();
 					Opt.schema = r.ReadString();
@@ -209,7 +210,8 @@ namespace sqlbuilder
 			}
 			finally
 			{
-				r.Close();
+				if (r != null)
+					r.Close();
 			}
 			// FIN OPTIONS
 

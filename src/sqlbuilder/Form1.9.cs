@@ -98,9 +98,16 @@ namespace sqlbuilder
 					restrictions[1] = owner;
 					restrictions[2] = name;
 				}
+				DataTable schemaTable;
 				myConnection.Open();
-				DataTable schemaTable = myConnection.GetSchema("Columns", restrictions);
-				myConnection.Close();
+				try
+				{
+					schemaTable = myConnection.GetSchema("Columns", restrictions);
+				}
+				finally
+				{
+					myConnection.Close();
+				}
 				if (!textFile)
 				{
 					pkList = GetPKList2(myConnection, owner, name);
@@ -209,6 +216,7 @@ namespace sqlbuilder
 						}
 						catch (Exception)
 						{
+							myConnection.Close();
 							// A bare name has no other form to try
 							if (froms.Length == 1)
 							{

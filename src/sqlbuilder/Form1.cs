@@ -368,7 +368,8 @@ namespace sqlbuilder
 			}
 			catch (Exception e)
 			{
-				cn.Close();
+				if (cn.State != 0)
+					cn.Close();
 				string[] retnull = new string[0];
 				return retnull;
 			}
@@ -400,8 +401,14 @@ namespace sqlbuilder
 
 			dt = new DataTable();
 			m_Cnn.Open();
-			dt = m_Cnn.GetSchema("Indexes", restrictions);
-			m_Cnn.Close();
+			try
+			{
+				dt = m_Cnn.GetSchema("Indexes", restrictions);
+			}
+			finally
+			{
+				m_Cnn.Close();
+			}
 
 			allPk = "";
 			for (i = 0; i < dt.Rows.Count; i++)
@@ -514,6 +521,8 @@ namespace sqlbuilder
 			catch (Exception e1)
 			{
 				e = e1;
+				if (m_Cnn != null)
+					m_Cnn.Close();
 				MessageBox.Show(e.Message);
 			}
 
@@ -582,6 +591,8 @@ namespace sqlbuilder
 			catch (Exception e1)
 			{
 				e = e1;
+				if (m_Cnn != null)
+					m_Cnn.Close();
 				MessageBox.Show(e.Message);
 			}
 
@@ -853,6 +864,8 @@ namespace sqlbuilder
 			catch (Exception e1)
 			{
 				e = e1;
+				if (m_Cnn != null)
+					m_Cnn.Close();
 				MessageBox.Show(e.Message);
 			}
 

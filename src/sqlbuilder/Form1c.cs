@@ -371,8 +371,14 @@ public partial class Form1 : System.Windows.Forms.Form
 				Directory.CreateDirectory(Path);
 			}
 			fs = new FileStream(Path + "\\" + number.ToString() + "." + Ext, FileMode.Create);
-			fs.Write(imgStrm.ToArray(), Convert.ToInt32(pos),Convert.ToInt32(imgStrm.Length) - Convert.ToInt32(pos));
-			fs.Close();
+			try
+			{
+				fs.Write(imgStrm.ToArray(), Convert.ToInt32(pos),Convert.ToInt32(imgStrm.Length) - Convert.ToInt32(pos));
+			}
+			finally
+			{
+				fs.Close();
+			}
 		}
 		if (pos != -1) result = Ext; else result = "";
 		return result;

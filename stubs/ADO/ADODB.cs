@@ -23,6 +23,7 @@ namespace ADODB
 	{
 		public void Open(string ConnectionString, string UserID, string Password, int Options) { throw OleDb.Missing(); }
 		public Recordset OpenSchema(SchemaEnum Schema, object Restrictions, object SchemaID) { throw OleDb.Missing(); }
+		public int State { get { return 0; } }
 		public void Close() { }
 	}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,23 +43,40 @@ namespace sqlbuilder.Tests
 		}
 
 		[Fact]
-		public void DamagedOptionsFileGivesMessageAndDefaults()
+		public void DamagedOrMissingOptionsFileGivesMessageAndDefaults()
 		{
 			byte[] saved = File.ReadAllBytes(TestUtil.OptionsFile);
-			File.WriteAllBytes(TestUtil.OptionsFile, new byte[] { 1, 2, 3 });
-			string said = null;
-			TestUtil.Message(DialogResult.OK, delegate (string s) { said = s; });
-			Form1 f = TestUtil.Start();
 			try
 			{
-				Assert.Equal("options.dat corrupted, loading default values.", said);
-				Assert.Equal(50, f.Opt.gostats);
-				Assert.Equal("C:\\blob", f.Opt.blobFilesPath);
-				Assert.Equal("ISO, YMD", f.Opt.PGdateFormat);
+				foreach (bool missing in new bool[] { false, true })
+				{
+					if (missing)
+						File.Delete(TestUtil.OptionsFile);
+					else
+						File.WriteAllBytes(TestUtil.OptionsFile, new byte[] { 1, 2, 3 });
+					string said = null;
+					TestUtil.Message(DialogResult.OK, delegate (string s) { said = s; });
+					// Loaded before it is shown: under Mono, a box that Load shows while the window maps
+					// is not painted and raises no Idle until X input comes.
+					Form1 f = Program.CreateForm();
+					try
+					{
+						typeof(Form1).GetMethod("Form1_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+						Assert.Equal("options.dat corrupted, loading default values.", said);
+						Assert.Equal(50, f.Opt.gostats);
+						Assert.Equal("C:\\blob", f.Opt.blobFilesPath);
+						Assert.Equal("ISO, YMD", f.Opt.PGdateFormat);
+						Assert.Equal(0, f.toolStripComboBox1.SelectedIndex);
+					}
+					finally
+					{
+						Application.Idle -= f.MemberIdle;
+						f.Dispose();
+					}
+				}
 			}
 			finally
 			{
-				f.Close();
 				File.WriteAllBytes(TestUtil.OptionsFile, saved);
 			}
 		}
