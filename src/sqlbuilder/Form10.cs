@@ -712,6 +712,20 @@ namespace sqlbuilder
                 return;
             }
 
+            // Every row written must have all four combos set, so a selected row with an empty
+            // combo stops the save before the file is made.
+            foreach (Control control in panel1.Controls)
+            {
+                f = (Form11)control;
+                if (f.checkBox1.Checked == true && f.checkBox1.Enabled == true && (f.comboBox1.SelectedIndex == -1 ||
+                    f.comboBox2.SelectedIndex == -1 || f.comboBox3.SelectedIndex == -1 || f.comboBox4.SelectedIndex == -1))
+                {
+                    MessageBox.Show(f1.langset.MsgSelFKNotSet, "SQL Script Builder", MessageBoxButtons.OK,
+                           MessageBoxIcon.Hand);
+                    return;
+                }
+            }
+
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
 
@@ -764,14 +778,13 @@ namespace sqlbuilder
             tmp = null;
             f = null;
             message = null;
-            // The counter is reset before the dialog opens, so cancelling the dialog still leaves
-            // numFK at 0 while the old rows stay in the panel.
-            numFK = 0;
             er = false;
 
+            // Cancelling the dialog keeps the rows and their counter.
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 panel1.Controls.Clear();
+                numFK = 0;
                 lines = File.ReadAllLines(openFileDialog1.FileName, System.Text.Encoding.Default);
 
                 for (i=0;i<lines.Length;i++)
@@ -942,6 +955,20 @@ namespace sqlbuilder
                 MessageBox.Show(f1.langset.MsgNoFKToSave, "SQL Script Builder", MessageBoxButtons.OK,
                        MessageBoxIcon.Hand);
                 return;
+            }
+
+            // As in Save_Click, an enabled row with an empty combo stops the save before the file
+            // is made.
+            foreach (Control control in panel1.Controls)
+            {
+                f = (Form11)control;
+                if (f.checkBox1.Enabled == true && (f.comboBox1.SelectedIndex == -1 || f.comboBox2.SelectedIndex == -1 ||
+                    f.comboBox3.SelectedIndex == -1 || f.comboBox4.SelectedIndex == -1))
+                {
+                    MessageBox.Show(f1.langset.MsgSelFKNotSet, "SQL Script Builder", MessageBoxButtons.OK,
+                           MessageBoxIcon.Hand);
+                    return;
+                }
             }
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -1128,12 +1155,13 @@ namespace sqlbuilder
                 return;
             }
 
-            // Every row must have all four combos set, not only the selected rows. One incomplete
-            // row stops the whole build, because the loop below reads SelectedItem on every row.
+            // Every ticked and enabled row must have all four combos set. One incomplete row stops
+            // the whole build, because the loop below reads SelectedItem on each of those rows.
             foreach (Control control in panel1.Controls)
             {
                 f = (Form11)control;
-                if (f.comboBox1.SelectedIndex == -1 || f.comboBox2.SelectedIndex == -1 || f.comboBox3.SelectedIndex == -1 || f.comboBox4.SelectedIndex == -1)
+                if (f.checkBox1.Checked == true && f.checkBox1.Enabled == true &&
+                    (f.comboBox1.SelectedIndex == -1 || f.comboBox2.SelectedIndex == -1 || f.comboBox3.SelectedIndex == -1 || f.comboBox4.SelectedIndex == -1))
                 {
                     MessageBox.Show(f1.langset.MsgSelFKNotSet, "SQL Script Builder", MessageBoxButtons.OK,
                     MessageBoxIcon.Hand);
@@ -1141,11 +1169,14 @@ namespace sqlbuilder
                 }
             }
 
-            // Statements are made for every row in the panel, whether or not its check box is
-            // ticked or enabled.
+            // Statements are made for the ticked and enabled rows only.
             foreach (Control control in panel1.Controls)
             {
                 f2 = (Form11)control;
+                if (f2.checkBox1.Checked == false || f2.checkBox1.Enabled == false)
+                {
+                    continue;
+                }
 
                 if (f2.comboBox1.SelectedItem.ToString().Contains("."))
                 {

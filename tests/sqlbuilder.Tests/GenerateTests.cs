@@ -88,12 +88,17 @@ namespace sqlbuilder.Tests
 			});
 		}
 
-		// A file dialog (Mono's DialogForm) answered with this file name.
+		// A file dialog (Mono's DialogForm) answered with this file name, or cancelled when it is null.
 		static void FileAnswer(string file)
 		{
 			TestUtil.Next(TestUtil.IsDialog, delegate (Form o)
 			{
 				CommonDialog d = TestUtil.Field<CommonDialog>(o, "owner");
+				if (file == null)
+				{
+					TestUtil.Field<Button>(d, "cancelButton").PerformClick();
+					return;
+				}
 				TestUtil.Field<ComboBox>(d, "fileNameComboBox").Text = file;
 				TestUtil.Field<Button>(d, "openSaveButton").PerformClick();
 			});
@@ -230,7 +235,7 @@ namespace sqlbuilder.Tests
 			Run(delegate (Form1 f)
 			{
 				TestUtil.Select(f, "mariadb_test");
-				string[] said = new string[6];
+				string[] said = new string[8];
 				Pick("gen_customer", "gen_orders");
 				TestUtil.Message(DialogResult.Yes, delegate (string s) { });
 				TestUtil.Next<Form10>(delegate (Form10 o)
@@ -240,6 +245,9 @@ namespace sqlbuilder.Tests
 					TestUtil.Field<Button>(o, "LoadButton").PerformClick();
 					Form11 bad = (Form11)rows.Controls[2];
 					said[0] = rows.Controls.Count + " " + bad.checkBox1.Enabled + " " + bad.label1.Text;
+					// a cancelled Load keeps the rows, which Deselect All then reaches
+					FileAnswer(null);
+					TestUtil.Field<Button>(o, "LoadButton").PerformClick();
 					TestUtil.Field<Button>(o, "DesAll").PerformClick();
 					said[1] = o.GetNumSelected().ToString();
 					TestUtil.Field<Button>(o, "SelAll").PerformClick();
@@ -247,10 +255,20 @@ namespace sqlbuilder.Tests
 					TestUtil.Field<Button>(o, "Analyse").PerformClick();
 					TestUtil.Message(DialogResult.OK, delegate (string s) { said[4] = s; });
 					TestUtil.Field<Button>(o, "Add").PerformClick();
+					// a ticked row with an empty field: both saves refuse before their file dialog,
+					// so the answer waits for the Save All after the row is set again
+					Form11 second = (Form11)rows.Controls[1];
+					second.comboBox1.SelectedItem = "gen_customer";
+					TestUtil.Message(DialogResult.OK, delegate (string s) { said[6] = s; TestUtil.Message(DialogResult.OK, delegate (string t) { said[7] = t; }); });
 					FileAnswer(all);
 					TestUtil.Field<Button>(o, "SaveAll").PerformClick();
+					TestUtil.Field<Button>(o, "Save").PerformClick();
+					second.comboBox1.SelectedItem = "gen_orders";
+					second.comboBox2.SelectedItem = "customer_id";
+					TestUtil.Field<Button>(o, "SaveAll").PerformClick();
+					// the disabled row goes; the unticked one stays out of Save Selected and Continue
 					TestUtil.Field<Button>(o, "Clear").PerformClick();
-					TestUtil.Field<Button>(o, "Clear").PerformClick();
+					second.checkBox1.Checked = false;
 					FileAnswer(sel);
 					TestUtil.Field<Button>(o, "Save").PerformClick();
 					said[5] = rows.Controls.Count.ToString();
@@ -259,12 +277,13 @@ namespace sqlbuilder.Tests
 				});
 				MenuGenerate(f);
 				Assert.Equal(new string[] { "3 False FK Table gen_missing not found.", "0", f.langset.MsgNoProblFound, f.langset.MsgAmtFKDupl,
-					f.langset.MsgNotAvailTrial, "1" }, said);
+					f.langset.MsgNotAvailTrial, "2", f.langset.MsgSelFKNotSet, f.langset.MsgSelFKNotSet }, said);
 				Assert.Equal(4, File.ReadAllLines(all).Length);
 				Assert.Equal(3, File.ReadAllLines(sel).Length);
 				string s2 = LastTab(f).richTextBox1.Text;
 				string fk = "FK_SSB_gen_orders_customer_id_gen_customer_id";
 				Assert.StartsWith("ALTER TABLE `gen_orders` DROP FOREIGN KEY " + fk + ";\r\nCREATE TABLE", s2);
+				Assert.Equal(1, Count(s2, "ADD CONSTRAINT"));
 				Assert.EndsWith(");\r\nALTER TABLE `gen_orders` ADD CONSTRAINT " + fk + " FOREIGN KEY (customer_id) REFERENCES `gen_customer`(id);\r\n", s2);
 				Assert.Equal("", Load(false, s2.Substring(s2.IndexOf("CREATE"))));
 			});
