@@ -188,12 +188,13 @@ namespace SqlBuilder
                 return string.Empty;
             }
             IWorkbook workbook = null;
-            // The extension is taken from the last dot and lowercased, so ".XLSX" is accepted too.
+            // The extension is taken from the last dot and lowercased, so ".XLSX" is accepted too. A
+            // name without a dot has none and gets the format message.
             var index = filename.LastIndexOf(".");
-            var ext = filename.Substring(index).ToLower();
+            var ext = index < 0 ? string.Empty : filename.Substring(index).ToLower();
             // The stream is disposed when this block exits. The workbook must be built from it
-            // inside the block.
-            using (FileStream stream = File.Open(filename, FileMode.Open))
+            // inside the block. The file is only read, so another program may hold it open.
+            using (FileStream stream = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 if (ext == ".xlsx")
                 {

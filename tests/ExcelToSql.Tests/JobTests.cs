@@ -147,9 +147,10 @@ namespace ExcelToSql.Tests
             string file = Path.Combine(Path.GetTempPath(), "people" + ext);
             IWorkbook book = ext == ".xls" ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook();
             ISheet sheet = book.CreateSheet();
-            string[][] rows = { new[] { "O'Brien", "x1" }, new[] { "Smith", "x2" }, null, new[] { "After", "x3" } };
+            // Jones has no cell for 【b】
+            string[][] rows = { new[] { "O'Brien", "x1" }, new[] { "Jones", null }, null, new[] { "After", "x3" } };
             for (int i = 0; i < rows.Length; i++)
-                for (int j = 0; rows[i] != null && j < 2; j++)
+                for (int j = 0; rows[i] != null && j < 2 && rows[i][j] != null; j++)
                     (sheet.GetRow(i) ?? sheet.CreateRow(i)).CreateCell(j).SetCellValue(rows[i][j]);
             if (ext == ".xls")
             {
@@ -161,10 +162,14 @@ namespace ExcelToSql.Tests
             MainForm main = Open();
             Get<SkinTextBox>(main, "TextBox_File").Text = file;
             Get<ComboBox>(main, "ComboBox_TempName").SelectedIndex = 0;
-            Get<Button>(main, "Button_Builde").PerformClick();
             SkinTextBox sql = Get<SkinTextBox>(main, "TextBox_Sql");
-            Until(() => sql.Text != "");
-            Assert.Equal("insert into t(a,b) values('O''Brien','O''Brien-x1');\r\ninsert into t(a,b) values('Smith','Smith-x2');\r\n", sql.Text);
+            // another program has the file open for reading
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Get<Button>(main, "Button_Builde").PerformClick();
+                Until(() => sql.Text != "");
+            }
+            Assert.Equal("insert into t(a,b) values('O''Brien','O''Brien-x1');\r\ninsert into t(a,b) values('Jones','Jones-');\r\n", sql.Text);
         }
 
         [Fact]
