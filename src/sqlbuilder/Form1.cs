@@ -223,9 +223,8 @@ namespace sqlbuilder
 				oKey = registrykey1.OpenSubKey(@"SOFTWARE\ODBC\ODBC.INI\ODBC Data Sources");
 				list = oKey.GetValueNames();
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				e.GetHashCode();
 			}
 			finally
 			{
@@ -273,7 +272,6 @@ namespace sqlbuilder
 		{
 			string usedsn;
 			string connectionString;
-			string[] sarr;
 			object[] criteria;
 			RegistryKey registrykey1 = null;
 			RegistryKey oKey = null;
@@ -288,9 +286,8 @@ namespace sqlbuilder
 				usedsn = oKey.GetValue("DBQ").ToString();
 				connectionString = oKey.GetValue("Driver").ToString();
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				e.GetHashCode();
 			}
 			finally
 			{
@@ -320,14 +317,14 @@ namespace sqlbuilder
 			{
 				cn.Open(connectionString, Username, Password, 0);
 			}
-			catch (Exception e1)
+			catch (Exception)
 			{
 				try
 				{
 					connectionString = "Provider=MSDASQL.1;Persist Security Info=True;Data Source=" + dsn;
 					cn.Open(connectionString, Username, Password, 0);
 				}
-				catch (Exception e2)
+				catch (Exception)
 				{}
 			}
 
@@ -363,15 +360,13 @@ namespace sqlbuilder
 					return ret;
 				}
 				cn.Close();
-				string[] retnull = new string[0];
-				return retnull;
+				return new string[0];
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
 				if (cn.State != 0)
 					cn.Close();
-				string[] retnull = new string[0];
-				return retnull;
+				return new string[0];
 			}
 		}
 
@@ -399,7 +394,6 @@ namespace sqlbuilder
 				restrictions = new string[4] { null, schema, table, null };
 			}
 
-			dt = new DataTable();
 			m_Cnn.Open();
 			try
 			{
@@ -432,18 +426,16 @@ namespace sqlbuilder
 			}
 			else
 			{
-				string[] ret = new string[0];
-				return ret;
+				return new string[0];
 			}
 		}
 
 
 		public void ListTables()
 		{
-			bool flag = true;
 			TreeNode tn;
 			DataTable dt;
-			bool flag1;
+			bool found;
 			int i;
 			int j;
 			OdbcConnection m_Cnn = null;
@@ -452,7 +444,6 @@ namespace sqlbuilder
 			tn = null;
 
 			int res;
-			Exception e;
 			toolStripStatusLabel1.Text = langset.StatusList;
 			statusStrip1.Refresh();
 
@@ -465,27 +456,27 @@ namespace sqlbuilder
 				m_Cnn.Open();
 				dt = m_Cnn.GetSchema("Tables");
 				m_Cnn.Close();
-				flag1 = false;
+				found = false;
 
 				treeView1.BeginUpdate();
 				treeView1.SelectedNode.Nodes.Clear();
 				for (i = 0; i < dt.Rows.Count; i++)
 				{
-					if ((Opt.systbl == flag)
+					if ((Opt.systbl == true)
 						|| ((dt.Rows[i].ItemArray[3].ToString() == "TABLE") && (Opt.systbl == false)))
 					{
 						res = res + 1;
 						if (dt.Rows[i].ItemArray[1].ToString() != "")
 						{
-							flag1 = false;
+							found = false;
 							for (j = 0; j < treeView1.SelectedNode.Nodes.Count; j++)
 							{
 								if (treeView1.SelectedNode.Nodes[j].Text == dt.Rows[i].ItemArray[1].ToString())
 								{
-									flag1 = true;
+									found = true;
 								}
 							}
-							if (!flag1)
+							if (!found)
 							{
 								tn = new TreeNode();
 								tn.Text = dt.Rows[i].ItemArray[1].ToString();
@@ -518,9 +509,8 @@ namespace sqlbuilder
 				treeView1.SelectedNode.Expand();
 				treeView1.EndUpdate();
 			}
-			catch (Exception e1)
+			catch (Exception e)
 			{
-				e = e1;
 				if (m_Cnn != null)
 					m_Cnn.Close();
 				MessageBox.Show(e.Message);
@@ -532,7 +522,6 @@ namespace sqlbuilder
 
 		public void ListSchemaTables()
 		{
-			bool flag = true;
 			DataTable dt;
 			TreeNode tn;
 			int i;
@@ -542,7 +531,6 @@ namespace sqlbuilder
 			dt = null;
 			tn = null;
 
-			Exception e;
 			toolStripStatusLabel1.Text = langset.StatusList;
 			statusStrip1.Refresh();
 
@@ -560,7 +548,7 @@ namespace sqlbuilder
 				treeView1.SelectedNode.Nodes.Clear();
 				for (i = 0; i < dt.Rows.Count; i++)
 				{
-					if ((Opt.systbl == flag)
+					if ((Opt.systbl == true)
 						|| ((dt.Rows[i].ItemArray[3].ToString() == "TABLE") && (Opt.systbl == false)))
 					{
 						res = res + 1;
@@ -588,9 +576,8 @@ namespace sqlbuilder
 				treeView1.SelectedNode.Expand();
 				treeView1.EndUpdate();
 			}
-			catch (Exception e1)
+			catch (Exception e)
 			{
-				e = e1;
 				if (m_Cnn != null)
 					m_Cnn.Close();
 				MessageBox.Show(e.Message);
@@ -620,9 +607,8 @@ namespace sqlbuilder
 				oKey = registrykey1.OpenSubKey(@"SOFTWARE\ODBC\ODBC.INI\ODBC Data Sources");
 				list = oKey.GetValueNames();
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				e.GetHashCode();
 			}
 			finally
 			{
@@ -674,11 +660,6 @@ namespace sqlbuilder
 			string[] list;
 			RegistryKey oKey = null;
 			int i;
-			decimal dstmp;
-			decimal dstmp2;
-			decimal dstmp3;
-			decimal dstmp4;
-			decimal dstmp5;
 
 			form3 = new Form3(this);
 			form3.tabControl1.SelectedIndex = Page;
@@ -691,9 +672,8 @@ namespace sqlbuilder
 				oKey = registrykey1.OpenSubKey(@"SOFTWARE\ODBC\ODBC.INI\ODBC Data Sources");
 				list = oKey.GetValueNames();
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				e.GetHashCode();
 			}
 			finally
 			{
@@ -738,8 +718,7 @@ namespace sqlbuilder
 			if (Opt.dateFormat == 2)
 				form3.radioButton5.Checked = true;
 
-			dstmp5 = (decimal)Opt.dateTextSize;
-			form3.numericUpDown1.Value = dstmp5;
+			form3.numericUpDown1.Value = Opt.dateTextSize;
 			form3.textBox2.Text = Opt.blobFilesPath;
 			form3.checkBox1.Checked = Opt.extractFiles;
 			form3.checkBox2.Checked = Opt.storeBlobFiles;
@@ -760,8 +739,7 @@ namespace sqlbuilder
 			form3.checkBox15.Checked = Opt.useado;
 			form3.checkBox16.Checked = Opt.numquotes;
 
-			dstmp4 = (decimal)Opt.gostats;
-			form3.numericUpDown2.Value = dstmp4;
+			form3.numericUpDown2.Value = Opt.gostats;
 			form3.checkBox17.Checked = Opt.systbl;
 			form3.checkBox18.Checked = Opt.replace;
 			form3.checkBox19.Checked = Opt.subset;
@@ -776,8 +754,7 @@ namespace sqlbuilder
 					Opt.dateFormat=1;
 				if (form3.radioButton5.Checked)
 					Opt.dateFormat = 2;
-				dstmp = form3.numericUpDown1.Value;
-                Opt.dateTextSize = Convert.ToInt32(dstmp);
+                Opt.dateTextSize = Convert.ToInt32(form3.numericUpDown1.Value);
                 Opt.blobFilesPath = form3.textBox2.Text;
                 Opt.extractFiles = form3.checkBox1.Checked;
                 Opt.storeBlobFiles = form3.checkBox2.Checked;
@@ -797,10 +774,8 @@ namespace sqlbuilder
                 Opt.replaceNull = form3.checkBox14.Checked;
                 Opt.useado = form3.checkBox15.Checked;
                 Opt.numquotes = form3.checkBox16.Checked;
-				dstmp3 = form3.numericUpDown1.Value;
-                Opt.dateTextSize = Convert.ToInt32(dstmp3);
-				dstmp2 = form3.numericUpDown2.Value;
-                Opt.gostats = Convert.ToInt32(dstmp2);
+                Opt.dateTextSize = Convert.ToInt32(form3.numericUpDown1.Value);
+                Opt.gostats = Convert.ToInt32(form3.numericUpDown2.Value);
                 Opt.systbl = form3.checkBox17.Checked;
                 Opt.replace = form3.checkBox18.Checked;
                 Opt.subset = form3.checkBox19.Checked;
@@ -815,7 +790,6 @@ namespace sqlbuilder
 
 		public string[] GetSelTables(string Source)
 		{
-			bool flag = true;
 			OdbcConnection m_Cnn = null;
 			DataTable dt;
 			Form8 form8 = null;
@@ -823,7 +797,6 @@ namespace sqlbuilder
 			dt = null;
 
 			int i;
-			Exception e;
 			string[] list1;
 			string[] ret;
 			toolStripStatusLabel1.Text = langset.StatusList;
@@ -845,7 +818,7 @@ namespace sqlbuilder
 
 				for (i = 0; i < dt.Rows.Count; i++)
 				{
-					if ((Opt.systbl == flag) ||
+					if ((Opt.systbl == true) ||
 						((dt.Rows[i].ItemArray[3].ToString() == "TABLE") && (Opt.systbl == false)))
 					{
 					   	if (dt.Rows[i].ItemArray[1].ToString() != "")
@@ -861,9 +834,8 @@ namespace sqlbuilder
 				}
         		dt.Clear();
 			}
-			catch (Exception e1)
+			catch (Exception e)
 			{
-				e = e1;
 				if (m_Cnn != null)
 					m_Cnn.Close();
 				MessageBox.Show(e.Message);
