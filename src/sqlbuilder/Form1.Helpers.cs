@@ -12,7 +12,6 @@ using ADODB;
 using Microsoft.VisualBasic;
 using ADOX;
 
-using langDB = ADODB.Recordset;
 namespace sqlbuilder
 {
 public partial class Form1 : System.Windows.Forms.Form
@@ -77,7 +76,6 @@ public partial class Form1 : System.Windows.Forms.Form
 
 	public string GetBlobFile(byte[] img, string Path, int number)
 	{
-		bool bTrue = true;
 		long pos;
 		MemoryStream imgStrm = null;
 		string Ext;
@@ -89,10 +87,9 @@ public partial class Form1 : System.Windows.Forms.Form
 		Ext = null;
 		FileStream fs = null;
 		string result;
-		int offset = 0;
 
 		imgStrm = new MemoryStream();
-		imgStrm.Write(img, offset, img.Length-offset);
+		imgStrm.Write(img, 0, img.Length);
 		imgStrm.Position = 0;
 		// Find header info
 		x = 0;
@@ -100,7 +97,7 @@ public partial class Form1 : System.Windows.Forms.Form
 		while (x < 11)
 		{
 			x = x + 1;
-			if (Opt.restrict == bTrue)
+			if (Opt.restrict == true)
 			{
 				if (x == 1 && !Opt.typeJpg) x = 2;
 				if (x == 2 && !Opt.typeBmp) x = 3;
@@ -349,7 +346,7 @@ public partial class Form1 : System.Windows.Forms.Form
 				}
 			}
 		}
-		if (Opt.filter == bTrue)
+		if (Opt.filter == true)
 		{
 			if (Ext == "jpg" && !Opt.typeJpg) pos = -1;
 			if (Ext == "bmp" && !Opt.typeBmp) pos = -1;
@@ -402,7 +399,7 @@ public partial class Form1 : System.Windows.Forms.Form
 				strValue = odbckey.GetValue(this.treeView1.SelectedNode.Text).ToString();
 				if (Delete == 1)
 				{
-					int ret = Module1.SQLConfigDataSource((IntPtr)this.Handle, 6, strValue, "DSN=" + this.treeView1.SelectedNode.Text);
+					int ret = Module1.SQLConfigDataSource(this.Handle, 6, strValue, "DSN=" + this.treeView1.SelectedNode.Text);
 					if (ret != 0)
 					{
 						MessageBox.Show(this.langset.MsgDeleted, "SQL Script Builder", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -410,13 +407,12 @@ public partial class Form1 : System.Windows.Forms.Form
 				}
 				else
 				{
-					Module1.SQLConfigDataSource((IntPtr)this.Handle, 5, strValue, "DSN=" + this.treeView1.SelectedNode.Text);
+					Module1.SQLConfigDataSource(this.Handle, 5, strValue, "DSN=" + this.treeView1.SelectedNode.Text);
 				}
 			}
 			catch (Exception ex)
 			{
-				Exception err = ex;
-				MessageBox.Show(err.Message);
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
@@ -465,9 +461,8 @@ public partial class Form1 : System.Windows.Forms.Form
 		}
 	}
 
-	public string ColConv(int Lang, int ColumnType, string Precision, string Nullable, [MarshalAs(UnmanagedType.U1)] bool isPK)
+	public string ColConv(int Lang, int ColumnType, string Precision, string Nullable, bool isPK)
 	{
-		bool bTrue = true;
 		string s1 = null;
 		int p = Convert.ToInt32(Precision);
 		string result = null;
@@ -643,7 +638,7 @@ public partial class Form1 : System.Windows.Forms.Form
 			case 5:
 				if (this.toolStripComboBox1.SelectedIndex == 0)
 				{
-					if (Opt.extractFiles == bTrue && !Opt.storeBlobFiles)
+					if (Opt.extractFiles == true && !Opt.storeBlobFiles)
 					{
 						s1 = "varchar (255)";
 					}
@@ -658,7 +653,7 @@ public partial class Form1 : System.Windows.Forms.Form
 				}
 				else if (this.toolStripComboBox1.SelectedIndex == 1)
 				{
-					if (Opt.extractFiles == bTrue && !Opt.storeBlobFiles)
+					if (Opt.extractFiles == true && !Opt.storeBlobFiles)
 					{
 						s1 = "[varchar] (255)";
 					}
@@ -669,7 +664,7 @@ public partial class Form1 : System.Windows.Forms.Form
 				}
 				else if (this.toolStripComboBox1.SelectedIndex == 2)
 				{
-					if (Opt.extractFiles == bTrue && !Opt.storeBlobFiles)
+					if (Opt.extractFiles == true && !Opt.storeBlobFiles)
 					{
 						s1 = "varchar2(255)";
 					}
@@ -680,7 +675,7 @@ public partial class Form1 : System.Windows.Forms.Form
 				}
 				else if (this.toolStripComboBox1.SelectedIndex == 3)
 				{
-					if (Opt.extractFiles == bTrue && !Opt.storeBlobFiles)
+					if (Opt.extractFiles == true && !Opt.storeBlobFiles)
 					{
 						s1 = "varchar(254)";
 					}
@@ -691,7 +686,7 @@ public partial class Form1 : System.Windows.Forms.Form
 				}
 				else if (this.toolStripComboBox1.SelectedIndex == 4)
 				{
-					if (Opt.extractFiles == bTrue && !Opt.storeBlobFiles)
+					if (Opt.extractFiles == true && !Opt.storeBlobFiles)
 					{
 						s1 = "character(255)";
 					}
@@ -913,7 +908,7 @@ public partial class Form1 : System.Windows.Forms.Form
 				break;
 		}
 		result = s1;
-		if (isPK == bTrue)
+		if (isPK == true)
 		{
 			result = result + " PRIMARY KEY";
 		}
@@ -992,8 +987,7 @@ public partial class Form1 : System.Windows.Forms.Form
 		EventHandler ev;
 		XmlDocument myXmlDocument = null;
 		int s;
-		XmlNodeList xColl1 = null, xColl2, xColl3 = null;
-		xColl2 = null;
+		XmlNodeList infos, captions, codes;
 		label = null;
 		ev = null;
 		button = null;
@@ -1008,21 +1002,21 @@ public partial class Form1 : System.Windows.Forms.Form
 		panel1.Controls.Clear();
 		myXmlDocument = new XmlDocument();
 		myXmlDocument.Load(path);
-		xColl1 = myXmlDocument.GetElementsByTagName("INFO");
-		xColl3 = myXmlDocument.GetElementsByTagName("CAPTION");
-		xColl2 = myXmlDocument.GetElementsByTagName("CODE");
+		infos = myXmlDocument.GetElementsByTagName("INFO");
+		captions = myXmlDocument.GetElementsByTagName("CAPTION");
+		codes = myXmlDocument.GetElementsByTagName("CODE");
 
-		for (i = 0; i < xColl1.Count; i++)
+		for (i = 0; i < infos.Count; i++)
 		{
 			label = new Label();
 			label.Name = "MyLabel" + i;
-			label.Text = xColl1[i].InnerXml;
+			label.Text = infos[i].InnerXml;
 			label.Height = 55;
 			label.Width = 400;
 			label.BackColor = Color.Transparent;
 			label.Parent = panel1;
 			label.Location = new Point(50, (i * 110) + 40);
-			s = Convert.ToInt32(xColl2[i].InnerXml);
+			s = Convert.ToInt32(codes[i].InnerXml);
 			switch (s)
 			{
 				case 1:
@@ -1043,7 +1037,7 @@ public partial class Form1 : System.Windows.Forms.Form
 			}
 			button = new Button();
 			button.Name = "MyButton" + i;
-			button.Text = xColl3[i].InnerXml;
+			button.Text = captions[i].InnerXml;
 			button.Height = 30;
 			button.Width = 240;
 			button.Location = new Point(50, (i * 110) + 100);
@@ -1083,7 +1077,6 @@ public partial class Form1 : System.Windows.Forms.Form
 	{
 		int i;
 		string result = null;
-		string s2;
 
 		const int c1 = 52845;
 		const int c2 = 22719;
@@ -1092,8 +1085,7 @@ public partial class Form1 : System.Windows.Forms.Form
 			result = result + Convert.ToChar(((byte)S[i]) ^ Key >> 8);
 			Key = (ushort)(((byte)S[i] + Key) * c1 + c2);
 		}
-		s2 = result;
-		return s2;
+		return result;
 	}
 	public string Encrypt(string S, ushort Key)
 	{
