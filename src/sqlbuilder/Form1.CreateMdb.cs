@@ -16,24 +16,18 @@ namespace sqlbuilder
 	{
 		public void CreateMDB(string path, DataSet ds)
 		{
-			string[] switchon;
-			string tableTipus;
+			string[] parts;
+			string tableSchema;
 			string tableName;
-			bool csvtable;
 			int i;
 			ADOX.DataTypeEnum ColType;
 			ADOX.Column Column1;
-			DataTable dt;
 			ADOX.Table NewTable;
 			ADOX.Catalog dbs;
 			DataTable schemaTable;
-			string[] restrictions1;
-			string[] restrictions3;
-			string[] restrictions2;
-			string[] restrictions4;
+			string[] restrictions;
 			string dsnName;
 			int size;
-			string des;
 			OdbcConnection ODBC;
 			string conStr;
 			DataColumn dc;
@@ -41,23 +35,16 @@ namespace sqlbuilder
 			ODBC = null;
 			conStr = null;
 			dbs = null;
-			dt = null;
-			tableTipus = null;
+			tableSchema = null;
 			tableName = null;
-			switchon = null;
-			restrictions1 = null;
-			restrictions2 = null;
-			restrictions3 = null;
+			parts = null;
+			restrictions = null;
 			schemaTable = null;
-			restrictions4 = null;
 			NewTable = null;
 			dc = null;
 
 			int columnType;
-			Color c;
-			Guid g;
 
-			bool create;
 			Column1 = null;
 
 
@@ -76,12 +63,10 @@ namespace sqlbuilder
 			dbs = new ADOX.CatalogClass();
 			dbs.Create(conStr);
 
-			for (IEnumerator enumerator = ds.Tables.GetEnumerator(); enumerator.MoveNext(); )
+			foreach (DataTable dt in ds.Tables)
 			{
-				dt = (DataTable)enumerator.Current;
-				tableTipus = "";
+				tableSchema = "";
 				tableName = "";
-				csvtable = false;
 				// i indexes schemaTable rows and must restart at zero for each table.
 				i = 0;
 				// A dotted name such as "dbo.Orders" is split into schema "dbo" and table
@@ -89,45 +74,29 @@ namespace sqlbuilder
 				// are ignored.
 				if (dt.TableName.Contains("."))
 				{
-					switchon = dt.TableName.Split('.');
+					parts = dt.TableName.Split('.');
 					// Text-file sources keep the full dotted name as the table restriction, so
 					// "data.csv" is looked up as is and named "data_csv".
-					if (switchon[1] == "csv" || switchon[1] == "asc" || switchon[1] == "tab" || switchon[1] == "txt")
+					if (parts[1] == "csv" || parts[1] == "asc" || parts[1] == "tab" || parts[1] == "txt")
 					{
-						csvtable = true;
-						tableTipus = switchon[0];
-						tableName = switchon[1];
+						tableSchema = parts[0];
+						tableName = parts[1];
 						// Restriction order is catalog, schema, table, column. Null leaves that
 						// level unfiltered.
-						restrictions4 = new string[4];
-						restrictions4[0] = null;
-						restrictions4[1] = null;
-						restrictions4[2] = dt.TableName;
-						restrictions4[3] = null;
-						restrictions3 = restrictions4;
+						restrictions = new string[4] { null, null, dt.TableName, null };
 					}
 					else
 					{
-						tableTipus = switchon[0];
-						tableName = switchon[1];
-						restrictions2 = new string[4];
-						restrictions2[0] = null;
-						restrictions2[1] = tableTipus;
-						restrictions2[2] = tableName;
-						restrictions2[3] = null;
-						restrictions3 = restrictions2;
+						tableSchema = parts[0];
+						tableName = parts[1];
+						restrictions = new string[4] { null, tableSchema, tableName, null };
 					}
 				}
 				else
 				{
-					tableTipus = "";
+					tableSchema = "";
 					tableName = dt.TableName;
-					restrictions1 = new string[4];
-					restrictions1[0] = null;
-					restrictions1[1] = null;
-					restrictions1[2] = tableName;
-					restrictions1[3] = null;
-					restrictions3 = restrictions1;
+					restrictions = new string[4] { null, null, tableName, null };
 				}
 
 				schemaTable = new DataTable();
@@ -137,7 +106,7 @@ namespace sqlbuilder
 				ODBC.Open();
 				try
 				{
-					schemaTable = ODBC.GetSchema("Columns", restrictions3);
+					schemaTable = ODBC.GetSchema("Columns", restrictions);
 				}
 				finally
 				{
@@ -147,23 +116,19 @@ namespace sqlbuilder
 				NewTable=new ADOX.TableClass();
 				NewTable.ParentCatalog=dbs;
 				
-				if (tableTipus == "")
+				if (tableSchema == "")
 				{
 					NewTable.Name = tableName;
 				}
 				else
 				{
-					NewTable.Name = tableTipus + "_" + tableName;
+					NewTable.Name = tableSchema + "_" + tableName;
 				}
 
-				create = true;
 				for (IEnumerator enumerator2 = dt.Columns.GetEnumerator(); enumerator2.MoveNext(); i++)
 				{
 					dc = (DataColumn)enumerator2.Current;
-					g = dc.DataType.GUID;
-					des = g.ToString();
 					size = 0;
-					create = true;
 					// Schema row i is matched to DataColumn i by position, so the ODBC column list
 					// must return the same columns in the same order as dt.Columns. In the ODBC
 					// Columns result, index 5 is TYPE_NAME and index 6 is COLUMN_SIZE.
@@ -182,7 +147,6 @@ namespace sqlbuilder
 							break;
 						case 4:
 							ColType = ADOX.DataTypeEnum.adBoolean;
-							create = false;
 							break;
 						case 5:
 							if (Opt.extractFiles)
@@ -251,8 +215,7 @@ namespace sqlbuilder
 				}
                 dbs.Tables.Append(NewTable);
 
-                c = Color.Black;
-                AddRichLine(this.richTextBox1, System.DateTime.Now.ToString()+" - Structure of table " + dt.TableName+ " imported.\r\n", c);
+                AddRichLine(this.richTextBox1, System.DateTime.Now.ToString()+" - Structure of table " + dt.TableName+ " imported.\r\n", Color.Black);
                 this.richTextBox1.ScrollToCaret();
 			}
 			((ADODB.Connection)dbs.ActiveConnection).Close();
@@ -265,75 +228,64 @@ namespace sqlbuilder
 		/// if any step throws, such as a missing table or column, or a table that already has a
 		/// primary key.
 		/// </summary>
-		[return: MarshalAs(UnmanagedType.U1)]
 		public bool AddPrimK(string dbpath, string tbname, string PrimK)
 		{
 
-            bool result;
-			string _ConnectionString = null;
+			string connectionString = null;
 			
-			ADODB.Connection _Connection = null;
-			ADOX.Catalog ADOX_catalog = null;
-			ADOX.Table T01_Table = null;
-			ADOX.Column T01_Column = null;
-			ADOX.Key _Key = null;
+			ADODB.Connection connection = null;
+			ADOX.Catalog catalog = null;
+			ADOX.Table table = null;
+			ADOX.Column column = null;
+			ADOX.Key key = null;
 			
 			
 			
 			
 			try
 			{
-				_ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbpath + ";Jet OLEDB:Engine Type = 5";
-				_Connection = new ADODB.ConnectionClass();
-                _Connection.Open(_ConnectionString, "", "", 0);
-				ADOX_catalog = new ADOX.CatalogClass();
-                ADOX_catalog.ActiveConnection = _Connection;
+				connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbpath + ";Jet OLEDB:Engine Type = 5";
+				connection = new ADODB.ConnectionClass();
+                connection.Open(connectionString, "", "", 0);
+				catalog = new ADOX.CatalogClass();
+                catalog.ActiveConnection = connection;
 
-				T01_Table = new ADOX.TableClass();
-				T01_Column = new ADOX.ColumnClass();
-				_Key = new ADOX.KeyClass();
+				key = new ADOX.KeyClass();
 
-                T01_Table = ADOX_catalog.Tables[tbname];
-                T01_Column = T01_Table.Columns[PrimK]; 
-				_Key.Name = "PrimaryKey";
-				_Key.Type = ADOX.KeyTypeEnum.adKeyPrimary;
-				_Key.RelatedTable = "";
+                table = catalog.Tables[tbname];
+                column = table.Columns[PrimK]; 
+				key.Name = "PrimaryKey";
+				key.Type = ADOX.KeyTypeEnum.adKeyPrimary;
+				key.RelatedTable = "";
 				// The key column reuses the existing column's type and defined size.
-				_Key.Columns.Append(PrimK, T01_Column.Type, T01_Column.DefinedSize);
-				_Key.Columns[PrimK].RelatedColumn = "";
-                T01_Table.Keys.Append((ADOX.Key)_Key, ADOX.KeyTypeEnum.adKeyPrimary, System.Reflection.Missing.Value, "", "");
-				_Connection.Close();
+				key.Columns.Append(PrimK, column.Type, column.DefinedSize);
+				key.Columns[PrimK].RelatedColumn = "";
+                table.Keys.Append(key, ADOX.KeyTypeEnum.adKeyPrimary, System.Reflection.Missing.Value, "", "");
+				connection.Close();
 	 
 			}
 			catch (Exception)
 			{
-				if (_Connection != null && _Connection.State != 0)
-					_Connection.Close();
-				result = false;
-                return result;
+				if (connection != null && connection.State != 0)
+					connection.Close();
+				return false;
 			}
-			result = true;
-			return result;
+			return true;
 		}
 
 		public void CreateMDB64(string path, DataSet ds)
 		{
 			bool csvtable = true;
-			string Stipus;
+			string sqlType;
 			string tbname;
-			string[] switchon;
-			string tableTipus;
+			string[] parts;
+			string tableSchema;
 			string tableName;
 			int i;
-			DataTable dt;
 			string[] pk;
-			string[] restrictions1;
-			string[] restrictions3;
-			string[] restrictions2;
-			string[] restrictions4;
+			string[] restrictions;
 			string dsnName;
 			int size;
-			string des;
 
 			DataTable schemaTable;
 			string createDbSQL;
@@ -341,26 +293,21 @@ namespace sqlbuilder
 
 
 			OdbcConnection ODBC = null;
-			dt = null;
 			
-			tableTipus = null;
+			tableSchema = null;
 			tableName = null;
-			switchon = null;
-			restrictions1 = null;
-			restrictions2 = null;
-			restrictions3 = null;
+			parts = null;
+			restrictions = null;
 			pk = null;
-			restrictions4 = null;
 			schemaTable = null;
 			createDbSQL = null;
 			dsnName = null;
-			Stipus=null;
+			sqlType=null;
 			
 			tbname=null;
 
 			OleDbCommand OleDBcmd=null;
 
-			DataColumn col2 = null;
 
 			if (System.IO.File.Exists(path))
 				System.IO.File.Delete(path);
@@ -370,139 +317,120 @@ namespace sqlbuilder
 			GetPssw(this.treeView1.SelectedNode.Text);
 			dsnName = this.treeView1.SelectedNode.Text;
 			ODBC = new OdbcConnection("DSN=" + dsnName + ";UID=" + Username + ";PWD=" + Password);
-			for (IEnumerator enumerator = ds.Tables.GetEnumerator(); enumerator.MoveNext();)
+			foreach (DataTable dt in ds.Tables)
 			{
-				dt = (DataTable)enumerator.Current;
-				tableTipus = "";
+				tableSchema = "";
 				tableName = "";
 				csvtable = false;
 				if (dt.TableName.Contains("."))
 				{
-					switchon = dt.TableName.Split('.');
-					if (switchon[1] == "csv" || switchon[1] == "asc" || switchon[1] == "tab" || switchon[1] == "txt")
+					parts = dt.TableName.Split('.');
+					if (parts[1] == "csv" || parts[1] == "asc" || parts[1] == "tab" || parts[1] == "txt")
 					{
 						csvtable = true;
-						tableTipus = switchon[0];
-						tableName = switchon[1];
-						restrictions4 = new string[4];
-						restrictions4[0] = null;
-						restrictions4[1] = null;
-						restrictions4[2] = dt.TableName;
-						restrictions4[3] = null;
-						restrictions3 = restrictions4;
+						tableSchema = parts[0];
+						tableName = parts[1];
+						restrictions = new string[4] { null, null, dt.TableName, null };
 					}
 					else
 					{
-						tableTipus = switchon[0];
-						tableName = switchon[1];
-						restrictions2 = new string[4];
-						restrictions2[0] = null;
-						restrictions2[1] = tableTipus;
-						restrictions2[2] = tableName;
-						restrictions2[3] = null;
-						restrictions3 = restrictions2;
+						tableSchema = parts[0];
+						tableName = parts[1];
+						restrictions = new string[4] { null, tableSchema, tableName, null };
 					}
 				}
 				else
 				{
-					tableTipus = "";
+					tableSchema = "";
 					tableName = dt.TableName;
-					restrictions1 = new string[4];
-					restrictions1[0] = null;
-					restrictions1[1] = null;
-					restrictions1[2] = tableName;
-					restrictions1[3] = null;
-					restrictions3 = restrictions1;
+					restrictions = new string[4] { null, null, tableName, null };
 				}
 				schemaTable = new DataTable();
 				ODBC.Open();
 				try
 				{
-					schemaTable = ODBC.GetSchema("Columns", restrictions3);
+					schemaTable = ODBC.GetSchema("Columns", restrictions);
 				}
 				finally
 				{
 					ODBC.Close();
 				}
-				if (tableTipus == "")
+				if (tableSchema == "")
 				{
 					tbname = tableName;
 				}
 				else
 				{
-					tbname = tableTipus + "_" + tableName;
+					tbname = tableSchema + "_" + tableName;
 				}
 
 				i = 0;
 				createDbSQL = "(";
-				for (IEnumerator enumerator2 = dt.Columns.GetEnumerator(); enumerator2.MoveNext();)
+				foreach (DataColumn col2 in dt.Columns)
 				{
-					col2 = (DataColumn)enumerator2.Current;
-					Guid g = col2.DataType.GUID;
-					des = g.ToString();
 					size = 0;
-					bool nof = true;
+					bool nullable = true;
 					// Schema row i must line up with the i-th DataColumn. i is counted up by hand
-					// here, because the for header does not advance it.
+					// here, because the foreach does not count.
 					switch (GetColumnType(schemaTable.Rows[i].ItemArray[5].ToString()))
 					{
 						case 1:
-							Stipus = "TEXT";
+							sqlType = "TEXT";
 							size = Convert.ToInt32(schemaTable.Rows[i].ItemArray[6].ToString());
 							break;
 						case 2:
-							Stipus = "INT";
+							sqlType = "INT";
 							break;
 						case 3:
-							Stipus = "FLOAT";
+							sqlType = "FLOAT";
 							break;
 						case 4:
-							Stipus = "LOGICAL";
+							sqlType = "LOGICAL";
 							// Yes/No columns are declared NOT NULL. All other columns allow null.
-							nof = false;
+							nullable = false;
 							break;
 						case 5:
 							if (Opt.extractFiles)
 							{
 								if (Opt.storeBlobFiles)
 								{
-									Stipus = "IMAGE";
+									sqlType = "IMAGE";
 								}
 								else
 								{
-									Stipus = "TEXT";
+									sqlType = "TEXT";
 									size = 255;
 								}
 							}
 							else
 							{
-								Stipus = "IMAGE";
+								sqlType = "IMAGE";
 							}
 							break;
 						case 6:
-							Stipus = "TEXT";
+							sqlType = "TEXT";
 							size = 25;
 							break;
 						case 7:
-							Stipus = "DATETIME";
+							sqlType = "DATETIME";
 							break;
 						case 8:
-							Stipus = "TEXT";
+							sqlType = "TEXT";
 							size = 20;
 							break;
 						case 9:
-							Stipus = "TEXT";
+							sqlType = "TEXT";
 							size = 4;
 							break;
 						case 11:
-							Stipus = "TEXT";
+							sqlType = "TEXT";
 							size = 40;
 							break;
 						case 12:
-							Stipus = "CURRENCY";
+							sqlType = "CURRENCY";
 							break;
 						default:
-							Stipus = "TEXT";
+							sqlType = "TEXT";
 							size = 255;
 							break;
 					}
@@ -512,12 +440,12 @@ namespace sqlbuilder
 					// TEXT(255).
 					if (size > 255)
 						size = 255;
-					createDbSQL = createDbSQL + "[" + col2.ColumnName + "] " + Stipus;
+					createDbSQL = createDbSQL + "[" + col2.ColumnName + "] " + sqlType;
 					if (size > 0)
 					{
 						createDbSQL = createDbSQL + "(" + size + ")";
 					}
-					if (!nof)
+					if (!nullable)
 					{
 						createDbSQL += " NOT NULL";
 					}
@@ -539,13 +467,13 @@ namespace sqlbuilder
 					}
 					else
 					{
-						tableTipus = pk[0];
+						tableSchema = pk[0];
 						tableName = pk[1];
 					}
 				}
 				else
 				{
-					tableTipus = "";
+					tableSchema = "";
 					tableName = dt.TableName;
 				}
 
@@ -553,10 +481,10 @@ namespace sqlbuilder
 				if (csvtable != true)
 				{
 					//primary key
-					pk = GetPKList2(ODBC, tableTipus, tableName);
+					pk = GetPKList2(ODBC, tableSchema, tableName);
 					if (Opt.useado)
 					{
-						string[] pk2 = GetPKList(dsnName, tableTipus, tableName);
+						string[] pk2 = GetPKList(dsnName, tableSchema, tableName);
 						if (pk2.Length > pk.Length)
 							pk = pk2;
 					}
@@ -566,8 +494,7 @@ namespace sqlbuilder
 						// single-column key. GetPKList replaces GetPKList2's result only when it
 						// finds more columns.
 						createDbSQL = createDbSQL + ", PRIMARY KEY([" + pk[0] + "])";
-						Color c = Color.Black;
-						AddRichLine(this.richTextBox1, System.DateTime.Now.ToString() + " - Primary key set for table " + tbname + ".\r\n", c);
+						AddRichLine(this.richTextBox1, System.DateTime.Now.ToString() + " - Primary key set for table " + tbname + ".\r\n", Color.Black);
 					}
 				}
 				createDbSQL = createDbSQL + ")";
