@@ -26,7 +26,6 @@ namespace sqlbuilder
             int subSetFrom = 0;
             int subSetRows = 0;
             bool foundCSVorTXT = false;
-            bool ok = true;
             bool subSet = false;
             string[] selectedTables = new string[] { };
 
@@ -47,7 +46,7 @@ namespace sqlbuilder
                     // written. Example: 3 tables give a maximum of 6.
                     toolStripProgressBar1.Maximum = (selectedTables.Length * 2);
                     Color[] colors = { Color.Black, Color.Red };
-                    string[] threetables;
+                    string[] nameParts;
                     // All tables go into this one DataSet. They are written to the file only after
                     // every table has been read, so every table is held in memory at once.
                     DataSet myDataSet = new DataSet();
@@ -73,7 +72,7 @@ namespace sqlbuilder
                                 // The subset dialog is offered only when exactly one table is
                                 // selected, checkBox2 is off and Opt.subset is on. With several
                                 // tables, every row is always copied.
-                                if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == ok)
+                                if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == true)
                                 {
                                     // The row count is read first so Form13 can show it before the
                                     // user picks a range or filter.
@@ -84,7 +83,7 @@ namespace sqlbuilder
 
                                     if (form13.ShowDialog() == DialogResult.OK)
                                     {
-                                        if (form13.radioButton2.Checked == ok)
+                                        if (form13.radioButton2.Checked == true)
                                         {
                                             // The first row from the dialog is 1-based and becomes
                                             // a 0-based start here. The count is the last row
@@ -95,7 +94,7 @@ namespace sqlbuilder
                                             subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom;
                                             subSet = true;
                                         }
-                                        if (form13.radioButton3.Checked == ok)
+                                        if (form13.radioButton3.Checked == true)
                                         {
                                             // The filter text is appended as the WHERE clause
                                             // exactly as typed.
@@ -110,24 +109,24 @@ namespace sqlbuilder
                                     }
                                 }
                                 
-                                OdbcDataAdapter osql4d = new OdbcDataAdapter(strSQL, myConnection);
+                                OdbcDataAdapter adapter = new OdbcDataAdapter(strSQL, myConnection);
                                 
                                 if (checkBox2.Checked == false)
                                 {
-                                    if (subSet == ok)
+                                    if (subSet == true)
                                     {
                                         toolStripStatusLabel1.Text = langset.StatusWait;
                                         this.Update();
                                         // The table is stored under its name with spaces replaced
                                         // by underscores. The later ADO write and the primary key
                                         // step both depend on that renamed form.
-                                        osql4d.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
+                                        adapter.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
                                     }
                                     else
                                     {
                                         toolStripStatusLabel1.Text = langset.StatusWait;
                                         this.Update();
-                                        osql4d.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
+                                        adapter.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
                                     }
                                 }
                                 else
@@ -136,7 +135,7 @@ namespace sqlbuilder
                                     this.Update();
                                     // With checkBox2 on, only the first 5 rows of each table are
                                     // read. A message about this mode is shown at the end.
-                                    osql4d.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
+                                    adapter.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
                                 }
                             }
                             catch (Exception e)
@@ -153,7 +152,7 @@ namespace sqlbuilder
                                         myConnection.Close();
                                     }
                                     
-                                    if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == ok)
+                                    if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == true)
                                     {
                                         OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM \"" + selectedTables[i] + "\"", myConnection);
                                         myConnection.Open();
@@ -162,13 +161,13 @@ namespace sqlbuilder
                                         
                                         if (form13.ShowDialog() == DialogResult.OK)
                                         {
-                                            if (form13.radioButton2.Checked == ok)
+                                            if (form13.radioButton2.Checked == true)
                                             {
                                                 subSetFrom = Convert.ToInt32(form13.textBox1.Text) - 1;
                                                 subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom;
                                                 subSet = true;
                                             }
-                                            if (form13.radioButton3.Checked == ok)
+                                            if (form13.radioButton3.Checked == true)
                                             {
                                                 strSQL = "SELECT * FROM \"" + selectedTables[i] + "\" WHERE " + form13.textBox3.Text;
                                             }
@@ -179,28 +178,28 @@ namespace sqlbuilder
                                         }
                                     }
                                     
-                                    OdbcDataAdapter osql4d = new OdbcDataAdapter(strSQL, myConnection);
+                                    OdbcDataAdapter adapter = new OdbcDataAdapter(strSQL, myConnection);
                                     
                                     if (checkBox2.Checked == false)
                                     {
-                                        if (subSet == ok)
+                                        if (subSet == true)
                                         {
                                             toolStripStatusLabel1.Text = langset.StatusWait;
                                             this.Update();
-                                            osql4d.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
+                                            adapter.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
                                         }
                                         else
                                         {
                                             toolStripStatusLabel1.Text = langset.StatusWait;
                                             this.Update();
-                                            osql4d.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
+                                            adapter.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
                                         }
                                     }
                                     else
                                     {
                                         toolStripStatusLabel1.Text = langset.StatusWait;
                                         this.Update();
-                                        osql4d.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
+                                        adapter.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
                                     }
                                 }
                                 catch (Exception e2)
@@ -214,7 +213,7 @@ namespace sqlbuilder
                                         {
                                             myConnection.Close();
                                         }
-                                        if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == ok)
+                                        if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == true)
                                         {
                                             OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM `" + selectedTables[i] + "`", myConnection);
                                             myConnection.Open();
@@ -222,13 +221,13 @@ namespace sqlbuilder
                                             myConnection.Close();
                                             if (form13.ShowDialog() == DialogResult.OK)
                                             {
-                                                if (form13.radioButton2.Checked == ok)
+                                                if (form13.radioButton2.Checked == true)
                                                 {
                                                     subSetFrom = Convert.ToInt32(form13.textBox1.Text) - 1;
                                                     subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom;
                                                     subSet = true;
                                                 }
-                                                if (form13.radioButton3.Checked == ok)
+                                                if (form13.radioButton3.Checked == true)
                                                 {
                                                     strSQL = "SELECT * FROM `" + selectedTables[i] + "` WHERE " + form13.textBox3.Text;
                                                 }
@@ -239,28 +238,28 @@ namespace sqlbuilder
                                             }
                                         }
 
-                                        OdbcDataAdapter osql4d = new OdbcDataAdapter(strSQL, myConnection);
+                                        OdbcDataAdapter adapter = new OdbcDataAdapter(strSQL, myConnection);
 
                                         if (checkBox2.Checked == false)
                                         {
-                                            if (subSet == ok)
+                                            if (subSet == true)
                                             {
                                                 toolStripStatusLabel1.Text = langset.StatusWait;
                                                 this.Update();
-                                                osql4d.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
+                                                adapter.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
                                             }
                                             else
                                             {
                                                 toolStripStatusLabel1.Text = langset.StatusWait;
                                                 this.Update();
-                                                osql4d.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
+                                                adapter.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
                                             }
                                         }
                                         else
                                         {
                                             toolStripStatusLabel1.Text = langset.StatusWait;
                                             this.Update();
-                                            osql4d.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
+                                            adapter.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
                                         }
                                     }
                                     catch (Exception e3)
@@ -275,7 +274,7 @@ namespace sqlbuilder
                                             {
                                                 myConnection.Close();
                                             }
-                                            if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == ok)
+                                            if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == true)
                                             {
                                                 OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM '" + selectedTables[i] + "'", myConnection);
                                                 myConnection.Open();
@@ -283,13 +282,13 @@ namespace sqlbuilder
                                                 myConnection.Close();
                                                 if (form13.ShowDialog() == DialogResult.OK)
                                                 {
-                                                    if (form13.radioButton2.Checked == ok)
+                                                    if (form13.radioButton2.Checked == true)
                                                     {
                                                         subSetFrom = Convert.ToInt32(form13.textBox1.Text) - 1;
                                                         subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom;
                                                         subSet = true;
                                                     }
-                                                    if (form13.radioButton3.Checked == ok)
+                                                    if (form13.radioButton3.Checked == true)
                                                     {
                                                         strSQL = "SELECT * FROM '" + selectedTables[i] + "' WHERE " + form13.textBox3.Text;
                                                     }
@@ -300,28 +299,28 @@ namespace sqlbuilder
                                                 }
                                             }
 
-                                            OdbcDataAdapter osql4d = new OdbcDataAdapter(strSQL, myConnection);
+                                            OdbcDataAdapter adapter = new OdbcDataAdapter(strSQL, myConnection);
 
                                             if (checkBox2.Checked == false)
                                             {
-                                                if (subSet == ok)
+                                                if (subSet == true)
                                                 {
                                                     toolStripStatusLabel1.Text = langset.StatusWait;
                                                     this.Update();
-                                                    osql4d.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
+                                                    adapter.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
                                                 }
                                                 else
                                                 {
                                                     toolStripStatusLabel1.Text = langset.StatusWait;
                                                     this.Update();
-                                                    osql4d.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
+                                                    adapter.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
                                                 }
                                             }
                                             else
                                             {
                                                 toolStripStatusLabel1.Text = langset.StatusWait;
                                                 this.Update();
-                                                osql4d.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
+                                                adapter.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
                                             }
                                         }
                                         catch (Exception e4)
@@ -333,32 +332,32 @@ namespace sqlbuilder
                                             {
                                                 // Only the first two dot-separated parts are used.
                                                 // Any further parts are ignored.
-                                                threetables = selectedTables[i].Split('.');
+                                                nameParts = selectedTables[i].Split('.');
                                                 try
                                                 {
-                                                    strSQL = "SELECT * FROM [" + threetables[0] + "].[" + threetables[1] + "]";
+                                                    strSQL = "SELECT * FROM [" + nameParts[0] + "].[" + nameParts[1] + "]";
 
                                                     if (myConnection != null)
                                                     {
                                                         myConnection.Close();
                                                     }
-                                                    if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == ok)
+                                                    if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == true)
                                                     {
-                                                        OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM [" + threetables[0] + "].[" + threetables[1] + "]", myConnection);
+                                                        OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM [" + nameParts[0] + "].[" + nameParts[1] + "]", myConnection);
                                                         myConnection.Open();
                                                         Form13 form13 = new Form13(this, Convert.ToInt32(countCMD.ExecuteScalar()));
                                                         myConnection.Close();
                                                         if (form13.ShowDialog() == DialogResult.OK)
                                                         {
-                                                            if (form13.radioButton2.Checked == ok)
+                                                            if (form13.radioButton2.Checked == true)
                                                             {
                                                                 subSetFrom = Convert.ToInt32(form13.textBox1.Text) - 1;
                                                                 subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom;
                                                                 subSet = true;
                                                             }
-                                                            if (form13.radioButton3.Checked == ok)
+                                                            if (form13.radioButton3.Checked == true)
                                                             {
-                                                                strSQL = "SELECT * FROM [" + threetables[0] + "].[" + threetables[1] + "] WHERE " + form13.textBox3.Text;
+                                                                strSQL = "SELECT * FROM [" + nameParts[0] + "].[" + nameParts[1] + "] WHERE " + form13.textBox3.Text;
                                                             }
                                                         }
                                                         else
@@ -367,60 +366,60 @@ namespace sqlbuilder
                                                         }
                                                     }
 
-                                                    OdbcDataAdapter osql4d = new OdbcDataAdapter(strSQL, myConnection);
+                                                    OdbcDataAdapter adapter = new OdbcDataAdapter(strSQL, myConnection);
 
                                                     if (checkBox2.Checked == false)
                                                     {
-                                                        if (subSet == ok)
+                                                        if (subSet == true)
                                                         {
                                                             toolStripStatusLabel1.Text = langset.StatusWait;
                                                             this.Update();
                                                             // The DataSet table keeps the dotted name. Dots
                                                             // become underscores only when the Access table is
                                                             // opened for writing.
-                                                            osql4d.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
+                                                            adapter.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
                                                         }
                                                         else
                                                         {
                                                             toolStripStatusLabel1.Text = langset.StatusWait;
                                                             this.Update();
-                                                            osql4d.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
+                                                            adapter.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
                                                         }
                                                     }
                                                     else
                                                     {
                                                         toolStripStatusLabel1.Text = langset.StatusWait;
                                                         this.Update();
-                                                        osql4d.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
+                                                        adapter.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
                                                     }
                                                 }
                                                 catch (Exception e5)
                                                 {
                                                     try
                                                     {
-                                                        strSQL = "SELECT * FROM \"" + threetables[0] + "\".\"" + threetables[1] + "\"";
+                                                        strSQL = "SELECT * FROM \"" + nameParts[0] + "\".\"" + nameParts[1] + "\"";
 
                                                         if (myConnection != null)
                                                         {
                                                             myConnection.Close();
                                                         }
-                                                        if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == ok)
+                                                        if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == true)
                                                         {
-                                                            OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM \"" + threetables[0] + "\".\"" + threetables[1] + "\"", myConnection);
+                                                            OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM \"" + nameParts[0] + "\".\"" + nameParts[1] + "\"", myConnection);
                                                             myConnection.Open();
                                                             Form13 form13 = new Form13(this, Convert.ToInt32(countCMD.ExecuteScalar()));
                                                             myConnection.Close();
                                                             if (form13.ShowDialog() == DialogResult.OK)
                                                             {
-                                                                if (form13.radioButton2.Checked == ok)
+                                                                if (form13.radioButton2.Checked == true)
                                                                 {
                                                                     subSetFrom = Convert.ToInt32(form13.textBox1.Text) - 1;
                                                                     subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom;
                                                                     subSet = true;
                                                                 }
-                                                                if (form13.radioButton3.Checked == ok)
+                                                                if (form13.radioButton3.Checked == true)
                                                                 {
-                                                                    strSQL = "SELECT * FROM \"" + threetables[0] + "\".\"" + threetables[1] + "\" WHERE " + form13.textBox3.Text;
+                                                                    strSQL = "SELECT * FROM \"" + nameParts[0] + "\".\"" + nameParts[1] + "\" WHERE " + form13.textBox3.Text;
                                                                 }
                                                             }
                                                             else
@@ -429,28 +428,28 @@ namespace sqlbuilder
                                                             }
                                                         }
 
-                                                        OdbcDataAdapter osql4d = new OdbcDataAdapter(strSQL, myConnection);
+                                                        OdbcDataAdapter adapter = new OdbcDataAdapter(strSQL, myConnection);
 
                                                         if (checkBox2.Checked == false)
                                                         {
-                                                            if (subSet == ok)
+                                                            if (subSet == true)
                                                             {
                                                                 toolStripStatusLabel1.Text = langset.StatusWait;
                                                                 this.Update();
-                                                                osql4d.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
+                                                                adapter.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
                                                             }
                                                             else
                                                             {
                                                                 toolStripStatusLabel1.Text = langset.StatusWait;
                                                                 this.Update();
-                                                                osql4d.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
+                                                                adapter.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
                                                             }
                                                         }
                                                         else
                                                         {
                                                             toolStripStatusLabel1.Text = langset.StatusWait;
                                                             this.Update();
-                                                            osql4d.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
+                                                            adapter.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
                                                         }
                                                     }
                                                     catch (Exception e6)
@@ -480,7 +479,7 @@ namespace sqlbuilder
                             // attempts. A failure here is not caught by this method.
                             strSQL = "SELECT * FROM " + selectedTables[i];
 
-                            if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == ok)
+                            if (selectedTables.Length == 1 && checkBox2.Checked == false && Opt.subset == true)
                             {
                                 OdbcCommand countCMD = new OdbcCommand("SELECT COUNT(*) FROM " + selectedTables[i], myConnection);
                                 Form13 form13;
@@ -496,13 +495,13 @@ namespace sqlbuilder
 
                                 if (form13.ShowDialog() == DialogResult.OK)
                                 {
-                                    if (form13.radioButton2.Checked == ok)
+                                    if (form13.radioButton2.Checked == true)
                                     {
                                         subSetFrom = Convert.ToInt32(form13.textBox1.Text) - 1;
                                         subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom;
                                         subSet = true;
                                     }
-                                    if (form13.radioButton3.Checked == ok)
+                                    if (form13.radioButton3.Checked == true)
                                     {
                                         strSQL = "SELECT * FROM " + selectedTables[i] + " WHERE " + form13.textBox3.Text;
                                     }
@@ -513,28 +512,28 @@ namespace sqlbuilder
                                 }
                             }
 
-                            OdbcDataAdapter osql4d = new OdbcDataAdapter(strSQL, myConnection);
+                            OdbcDataAdapter adapter = new OdbcDataAdapter(strSQL, myConnection);
 
                             if (checkBox2.Checked == false)
                             {
-                                if (subSet == ok)
+                                if (subSet == true)
                                 {
                                     toolStripStatusLabel1.Text = langset.StatusWait;
                                     this.Update();
-                                    osql4d.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
+                                    adapter.Fill(myDataSet, subSetFrom, subSetRows, selectedTables[i].Replace(" ", "_"));
                                 }
                                 else
                                 {
                                     toolStripStatusLabel1.Text = langset.StatusWait;
                                     this.Update();
-                                    osql4d.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
+                                    adapter.Fill(myDataSet, selectedTables[i].Replace(" ", "_"));
                                 }
                             }
                             else
                             {
                                 toolStripStatusLabel1.Text = langset.StatusWait;
                                 this.Update();
-                                osql4d.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
+                                adapter.Fill(myDataSet, 0, 5, selectedTables[i].Replace(" ", "_"));
                             }
                         }
 
@@ -601,8 +600,7 @@ namespace sqlbuilder
                                             // empty in the Access table.
                                             if (Opt.extractFiles)
                                             {
-                                                Byte[] BLOB = new Byte[0];
-                                                BLOB = (Byte[])(myDataSet.Tables[i].Rows[count][j]);
+                                                Byte[] BLOB = (Byte[])(myDataSet.Tables[i].Rows[count][j]);
                                                 // The files go under the blob folder, then a folder
                                                 // per connection, then per table with dots as
                                                 // underscores, then per column. Each file is named
@@ -684,17 +682,17 @@ namespace sqlbuilder
                         foundCSVorTXT = false;
                         if (selectedTables[i].Contains("."))
                         {
-                            threetables = selectedTables[i].Split('.');
+                            nameParts = selectedTables[i].Split('.');
                             // Names with a csv, asc, tab or txt second part count as text-file
                             // sources, which get no primary key.
-                            if (threetables[1] == "csv" || threetables[1] == "asc" || threetables[1] == "tab" || threetables[1] == "txt")
+                            if (nameParts[1] == "csv" || nameParts[1] == "asc" || nameParts[1] == "tab" || nameParts[1] == "txt")
                             {
                                 foundCSVorTXT = true;
                             }
                             else
                             {
-                                 ownerTable = threetables[0];
-                                 memberName = threetables[1];
+                                 ownerTable = nameParts[0];
+                                 memberName = nameParts[1];
                              }
                         }
                         else
@@ -702,7 +700,7 @@ namespace sqlbuilder
                             // An empty owner tells AddPrimK the Access table name is just the
                             // member name.
                             ownerTable = "";
-                            memberName = selectedTables[i].ToString();
+                            memberName = selectedTables[i];
                         }
                         
                         if (foundCSVorTXT == false)
@@ -710,7 +708,7 @@ namespace sqlbuilder
                             // The key columns are read from the ODBC connection. With Opt.useado
                             // on, the ADO lookup is also tried, and whichever list is longer wins.
                             string[] pkList = GetPKList2(myConnection, ownerTable, memberName);
-                            if (Opt.useado == ok)
+                            if (Opt.useado == true)
                             {
                                 string[] adoList = GetPKList(conName, ownerTable, memberName);
                                 if (adoList.Length > pkList.Length)
@@ -759,7 +757,7 @@ namespace sqlbuilder
                     // The bar is forced to full because the write phase may have been skipped, and
                     // then it would not have advanced.
                     toolStripProgressBar1.Value = toolStripProgressBar1.Maximum;
-                    if (checkBox2.Checked == ok)
+                    if (checkBox2.Checked == true)
                     {
                         MessageBox.Show(langset.MsgDebugModeON, "SQL Script Builder", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
