@@ -23,8 +23,8 @@ namespace sqlbuilder
 		public void ExportToCSV()
 		// --------------------------------------------------- 
 		{
-			int numql = 0;
-			int neqlm1 = 0;
+			int subSetFrom = 0;
+			int subSetRows = 0;
  
 			string[] tname = null;
 			//++++++++++++++++++++++++++++++++
@@ -55,7 +55,7 @@ namespace sqlbuilder
 
 			
 			string connectstr = "DSN="+connectname+";UID="+Username+";PWD="+Password;
-			System.Data.Odbc.OdbcConnection ss = new System.Data.Odbc.OdbcConnection(connectstr);
+			System.Data.Odbc.OdbcConnection myConnection = new System.Data.Odbc.OdbcConnection(connectstr);
            
 
 			// --------------------------------------------
@@ -65,15 +65,8 @@ namespace sqlbuilder
 
             
 			// -----------------------------------------------                       		
-			System.Drawing.Color e1;
-			System.Drawing.Color e2;
-			System.Drawing.Color e3,e4;
-			System.Drawing.Color Black=System.Drawing.Color.Black;
-			System.DateTime d1,d2,d3;
-			
-			System.DateTime d4 = DateTime.Now;
-			AddRichLine(richTextBox1,d4.ToString()+" - Start of generating csv file(s)... "
-				+Convert.ToString(tname.Length)+" tables to export.\r\n",Black);
+			AddRichLine(richTextBox1,DateTime.Now.ToString()+" - Start of generating csv file(s)... "
+				+Convert.ToString(tname.Length)+" tables to export.\r\n",System.Drawing.Color.Black);
 
 			
             // ------------------------------------------------
@@ -103,34 +96,34 @@ namespace sqlbuilder
 						if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 						{
                             					
-							OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM ["+tname[i]+"]",ss);
-							ss.Open();	
+							OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM ["+tname[i]+"]",myConnection);
+							myConnection.Open();	
 							// The row count is read before the dialog so Form13 can show how many
 							// rows the table has. The connection is opened only for this scalar
 							// and closed again, because the adapter opens and closes it on its own
 							// during Fill.
-							Form13 x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
-							ss.Close();
-							if(x.ShowDialog()==DialogResult.OK)
+							Form13 form13 = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
+							myConnection.Close();
+							if(form13.ShowDialog()==DialogResult.OK)
 							{
 											
-								if(x.radioButton2.Checked==true)
+								if(form13.radioButton2.Checked==true)
 								{
 									// The dialog's first row number is 1-based, so one is
 									// subtracted to get the zero-based start row for Fill. A
 									// non-numeric entry makes Convert.ToInt32 throw, and the next
 									// quoting form is tried.
-									numql = Convert.ToInt32(x.textBox1.Text)-1;
+									subSetFrom = Convert.ToInt32(form13.textBox1.Text)-1;
 									// The row count is last minus the zero-based start, which
-									// keeps both ends of the range. From 1 to 1 gives numql 0 and
-									// neqlm1 1.
-									neqlm1 = Convert.ToInt32(x.textBox2.Text) - numql ;
+									// keeps both ends of the range. From 1 to 1 gives subSetFrom 0 and
+									// subSetRows 1.
+									subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom ;
 									Dosubset=true;
 								}
 
-								if(x.radioButton3.Checked==true)
+								if(form13.radioButton3.Checked==true)
 								{
-									querystr = "SELECT * FROM ["+tname[i]+"] WHERE "+x.textBox3.Text;
+									querystr = "SELECT * FROM ["+tname[i]+"] WHERE "+form13.textBox3.Text;
 								}
 							}
 							else
@@ -143,7 +136,7 @@ namespace sqlbuilder
                         
 						// The table name is given as the source table name, so the result lands in
 						// queryds.Tables[tname[i]]. The writer below looks it up by that name.
-						OdbcDataAdapter cs = new OdbcDataAdapter(querystr,ss);
+						OdbcDataAdapter adapter = new OdbcDataAdapter(querystr,myConnection);
 						if(checkBox2.Checked==false)
 						{
 							if(Dosubset==true)
@@ -152,17 +145,17 @@ namespace sqlbuilder
 								this.Update();
 								queryds.Clear();
 								// DataAdapter.Fill(dataSet, startRecord, maxRecords, srcTable)
-								// skips startRecord rows, then keeps up to maxRecords. numql is
-								// the zero-based start and neqlm1 the count, so rows 10 to 20 give
-								// numql 9 and neqlm1 11.
-								cs.Fill(queryds,numql,neqlm1,tname[i]); 
+								// skips startRecord rows, then keeps up to maxRecords. subSetFrom is
+								// the zero-based start and subSetRows the count, so rows 10 to 20 give
+								// subSetFrom 9 and subSetRows 11.
+								adapter.Fill(queryds,subSetFrom,subSetRows,tname[i]); 
 							}
 							else
 							{
 								toolStripStatusLabel1.Text=langset.StatusWait;  
 								this.Update();
 								queryds.Clear();
-								cs.Fill(queryds,tname[i]);
+								adapter.Fill(queryds,tname[i]);
 							}
 						}
 						else
@@ -172,7 +165,7 @@ namespace sqlbuilder
 							queryds.Clear();
 							// Debug mode fetches only the first five rows, from record 0, whatever
 							// the subset settings are.
-							cs.Fill(queryds,0,5,tname[i]); 
+							adapter.Fill(queryds,0,5,tname[i]); 
 						}
 					} //try
 					// on exception: no excel 2007 ods can exist now
@@ -186,27 +179,27 @@ namespace sqlbuilder
                             // The failed attempt may have left the connection open after the COUNT
                             // query. It is closed so the next attempt's Open does not fail on an
                             // open connection.
-                            if(ss!=null) ss.Close();
+                            if(myConnection!=null) myConnection.Close();
 							if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 							{                        					
-								OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM \""+tname[i]+"\"",ss);
-								ss.Open();	
-								Form13 x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
-								ss.Close();								
+								OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM \""+tname[i]+"\"",myConnection);
+								myConnection.Open();	
+								Form13 form13 = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
+								myConnection.Close();								
 								
-								if(x.ShowDialog()==DialogResult.OK)
+								if(form13.ShowDialog()==DialogResult.OK)
 								{
 									
-									if(x.radioButton2.Checked==true)
+									if(form13.radioButton2.Checked==true)
 									{
-										numql = Convert.ToInt32(x.textBox1.Text)-1;
-										neqlm1 = Convert.ToInt32(x.textBox2.Text) - numql ;
+										subSetFrom = Convert.ToInt32(form13.textBox1.Text)-1;
+										subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom ;
 										Dosubset=true;
 									}
 
-									if(x.radioButton3.Checked==true)
+									if(form13.radioButton3.Checked==true)
 									{
-										querystr = "SELECT * FROM \""+tname[i]+"\" WHERE "+x.textBox3.Text;
+										querystr = "SELECT * FROM \""+tname[i]+"\" WHERE "+form13.textBox3.Text;
 									}
 								}
 								else
@@ -215,7 +208,7 @@ namespace sqlbuilder
 								}
 							} //if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 
-							OdbcDataAdapter cs = new OdbcDataAdapter(querystr,ss);
+							OdbcDataAdapter adapter = new OdbcDataAdapter(querystr,myConnection);
 							if(checkBox2.Checked==false)
 							{
 								if(Dosubset==true)
@@ -223,14 +216,14 @@ namespace sqlbuilder
 									toolStripStatusLabel1.Text=langset.StatusWait;
 									this.Update();
 									queryds.Clear();
-									cs.Fill(queryds,numql,neqlm1,tname[i]); 
+									adapter.Fill(queryds,subSetFrom,subSetRows,tname[i]); 
 								}
 								else
 								{
 									toolStripStatusLabel1.Text=langset.StatusWait;
 									this.Update();
 									queryds.Clear();
-									cs.Fill(queryds,tname[i]);
+									adapter.Fill(queryds,tname[i]);
 								}
 							}
 							else
@@ -238,7 +231,7 @@ namespace sqlbuilder
 								toolStripStatusLabel1.Text=langset.StatusWait;
 								this.Update();
 								queryds.Clear();
-								cs.Fill(queryds,0,5,tname[i]); 
+								adapter.Fill(queryds,0,5,tname[i]); 
 							}
 						} //try
 						// access2003 or mysql
@@ -248,26 +241,26 @@ namespace sqlbuilder
 							{
 
 								string querystr = "SELECT * FROM `"+tname[i]+"`";
-                                if(ss!=null) ss.Close();
+                                if(myConnection!=null) myConnection.Close();
 								if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 								{                        					
-									OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM `"+tname[i]+"`",ss);
-									ss.Open();	
-									Form13 x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
-									ss.Close();									
+									OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM `"+tname[i]+"`",myConnection);
+									myConnection.Open();	
+									Form13 form13 = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
+									myConnection.Close();									
 									
 
-									if(x.ShowDialog()==DialogResult.OK)
+									if(form13.ShowDialog()==DialogResult.OK)
 									{
-										if(x.radioButton2.Checked==true)
+										if(form13.radioButton2.Checked==true)
 										{
-											numql = Convert.ToInt32(x.textBox1.Text)-1;
-											neqlm1 = Convert.ToInt32(x.textBox2.Text) - numql ;
+											subSetFrom = Convert.ToInt32(form13.textBox1.Text)-1;
+											subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom ;
 											Dosubset=true;
 										}
-										if(x.radioButton3.Checked==true)
+										if(form13.radioButton3.Checked==true)
 										{
-											querystr = "SELECT * FROM `"+tname[i]+"` WHERE "+x.textBox3.Text;
+											querystr = "SELECT * FROM `"+tname[i]+"` WHERE "+form13.textBox3.Text;
 										}
 									}
 									else
@@ -276,7 +269,7 @@ namespace sqlbuilder
 									}
 								} //if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 
-								OdbcDataAdapter cs = new OdbcDataAdapter(querystr,ss);
+								OdbcDataAdapter adapter = new OdbcDataAdapter(querystr,myConnection);
 								if(checkBox2.Checked==false)
 								{
 									if(Dosubset==true)
@@ -284,14 +277,14 @@ namespace sqlbuilder
 										toolStripStatusLabel1.Text=langset.StatusWait;
 										this.Update();
 										queryds.Clear();
-										cs.Fill(queryds,numql,neqlm1,tname[i]); 
+										adapter.Fill(queryds,subSetFrom,subSetRows,tname[i]); 
 									}
 									else
 									{
 										toolStripStatusLabel1.Text=langset.StatusWait;
 										this.Update();
 										queryds.Clear();
-										cs.Fill(queryds,tname[i]);
+										adapter.Fill(queryds,tname[i]);
 									}
 								}
 								else
@@ -299,7 +292,7 @@ namespace sqlbuilder
 									toolStripStatusLabel1.Text=langset.StatusWait;
 									this.Update();
 									queryds.Clear();
-									cs.Fill(queryds,0,5,tname[i]); 
+									adapter.Fill(queryds,0,5,tname[i]); 
 								}
 							} //try
 							// with '
@@ -309,26 +302,26 @@ namespace sqlbuilder
 								{
 
 									string querystr = "SELECT * FROM '"+tname[i]+"'";
-									if(ss!=null) ss.Close();
+									if(myConnection!=null) myConnection.Close();
 									if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 									{                        					
-										OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM '"+tname[i]+"'",ss);
-										ss.Open();	
-										Form13 x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
-										ss.Close();										
+										OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM '"+tname[i]+"'",myConnection);
+										myConnection.Open();	
+										Form13 form13 = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
+										myConnection.Close();										
 										
-										if(x.ShowDialog()==DialogResult.OK)
+										if(form13.ShowDialog()==DialogResult.OK)
 										{											
-											if(x.radioButton2.Checked==true)
+											if(form13.radioButton2.Checked==true)
 											{												
-												numql = Convert.ToInt32(x.textBox1.Text)-1;
-												neqlm1 = Convert.ToInt32(x.textBox2.Text) - numql ;
+												subSetFrom = Convert.ToInt32(form13.textBox1.Text)-1;
+												subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom ;
 												Dosubset=true;
 											}
 
-											if(x.radioButton3.Checked==true)
+											if(form13.radioButton3.Checked==true)
 											{
-												querystr = "SELECT * FROM '"+tname[i]+"' WHERE "+x.textBox3.Text;
+												querystr = "SELECT * FROM '"+tname[i]+"' WHERE "+form13.textBox3.Text;
 											}
 										}
 										else
@@ -336,7 +329,7 @@ namespace sqlbuilder
 											return;
 										}
 									} //if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)																		
-									OdbcDataAdapter cs = new OdbcDataAdapter(querystr,ss);
+									OdbcDataAdapter adapter = new OdbcDataAdapter(querystr,myConnection);
 									if(checkBox2.Checked==false)
 									{
 										if(Dosubset==true)
@@ -344,14 +337,14 @@ namespace sqlbuilder
 											toolStripStatusLabel1.Text=langset.StatusWait;
 											this.Update();
 											queryds.Clear();
-											cs.Fill(queryds,numql,neqlm1,tname[i]); 
+											adapter.Fill(queryds,subSetFrom,subSetRows,tname[i]); 
 										}
 										else
 										{
 											toolStripStatusLabel1.Text=langset.StatusWait;
 											this.Update();
 											queryds.Clear();
-											cs.Fill(queryds,tname[i]);
+											adapter.Fill(queryds,tname[i]);
 										}
 									}
 									else
@@ -359,7 +352,7 @@ namespace sqlbuilder
 										toolStripStatusLabel1.Text=langset.StatusWait;  
 										this.Update();
 										queryds.Clear();
-										cs.Fill(queryds,0,5,tname[i]); 
+										adapter.Fill(queryds,0,5,tname[i]); 
 									}
 								} //try
 								// with space
@@ -376,26 +369,26 @@ namespace sqlbuilder
 										try
 										{
 											string querystr = "SELECT * FROM ["+ts[0]+"].["+ts[1]+"]";
-											if(ss!=null) ss.Close();
+											if(myConnection!=null) myConnection.Close();
 											if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 											{                        					
-												OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM ["+ts[0]+"].["+ts[1]+"]",ss);
-												ss.Open();	
-												Form13 x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
-												ss.Close();												
+												OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM ["+ts[0]+"].["+ts[1]+"]",myConnection);
+												myConnection.Open();	
+												Form13 form13 = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));					
+												myConnection.Close();												
 												
-												if(x.ShowDialog()==DialogResult.OK)
+												if(form13.ShowDialog()==DialogResult.OK)
 												{													
-													if(x.radioButton2.Checked==true)
+													if(form13.radioButton2.Checked==true)
 													{														
-														numql = Convert.ToInt32(x.textBox1.Text)-1;
-														neqlm1 = Convert.ToInt32(x.textBox2.Text) - numql ;
+														subSetFrom = Convert.ToInt32(form13.textBox1.Text)-1;
+														subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom ;
 														Dosubset=true;
 													}
 
-													if(x.radioButton3.Checked==true)
+													if(form13.radioButton3.Checked==true)
 													{
-														querystr = "SELECT * FROM ["+ts[0]+"].["+ts[1]+"] WHERE "+x.textBox3.Text;
+														querystr = "SELECT * FROM ["+ts[0]+"].["+ts[1]+"] WHERE "+form13.textBox3.Text;
 													}
 												}
 												else
@@ -403,7 +396,7 @@ namespace sqlbuilder
 													return;
 												}
 											}//if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)													
-											OdbcDataAdapter cs = new OdbcDataAdapter(querystr,ss);
+											OdbcDataAdapter adapter = new OdbcDataAdapter(querystr,myConnection);
 											if(checkBox2.Checked==false)
 											{
                     
@@ -412,14 +405,14 @@ namespace sqlbuilder
 													toolStripStatusLabel1.Text=langset.StatusWait;
 													this.Update();
 													queryds.Clear();
-													cs.Fill(queryds,numql,neqlm1,tname[i]); 
+													adapter.Fill(queryds,subSetFrom,subSetRows,tname[i]); 
 												}
 												else
 												{
 													toolStripStatusLabel1.Text=langset.StatusWait;
 													this.Update();
 													queryds.Clear();
-													cs.Fill(queryds,tname[i]);
+													adapter.Fill(queryds,tname[i]);
 												}
 											}
 											else
@@ -427,7 +420,7 @@ namespace sqlbuilder
 												toolStripStatusLabel1.Text=langset.StatusWait;
 												this.Update();
 												queryds.Clear();
-												cs.Fill(queryds,0,5,tname[i]); 
+												adapter.Fill(queryds,0,5,tname[i]); 
 											}
 										} //try
                                         // with space ignored with odbc only
@@ -437,26 +430,26 @@ namespace sqlbuilder
 											{
                                                 
 												string querystr = "SELECT * FROM \""+ts[0]+"\".\""+ts[1]+"\"";
-												if(ss!=null) ss.Close();
+												if(myConnection!=null) myConnection.Close();
 												if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 												{
-													OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM \""+ts[0]+"\".\""+ts[1]+"\"",ss);
-													ss.Open();
-													Form13 x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));
-													ss.Close();
+													OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM \""+ts[0]+"\".\""+ts[1]+"\"",myConnection);
+													myConnection.Open();
+													Form13 form13 = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));
+													myConnection.Close();
 													
-													if(x.ShowDialog()==DialogResult.OK)
+													if(form13.ShowDialog()==DialogResult.OK)
 													{
-														if(x.radioButton2.Checked==true)
+														if(form13.radioButton2.Checked==true)
 														{
-															numql = Convert.ToInt32(x.textBox1.Text)-1;
-															neqlm1 = Convert.ToInt32(x.textBox2.Text) - numql ;
+															subSetFrom = Convert.ToInt32(form13.textBox1.Text)-1;
+															subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom ;
 															Dosubset=true;
 														}
 
-														if(x.radioButton3.Checked==true)
+														if(form13.radioButton3.Checked==true)
 														{
-															querystr = "SELECT * FROM \""+ts[0]+"\".\""+ts[1]+"\"" +" WHERE "+x.textBox3.Text;
+															querystr = "SELECT * FROM \""+ts[0]+"\".\""+ts[1]+"\"" +" WHERE "+form13.textBox3.Text;
 														}
 													}
 													else
@@ -466,7 +459,7 @@ namespace sqlbuilder
 												} //if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 
 												
-												OdbcDataAdapter cs = new OdbcDataAdapter(querystr,ss);
+												OdbcDataAdapter adapter = new OdbcDataAdapter(querystr,myConnection);
 												if(checkBox2.Checked==false)
 												{
                     
@@ -475,14 +468,14 @@ namespace sqlbuilder
 														toolStripStatusLabel1.Text=langset.StatusWait;     
 														this.Update();
 														queryds.Clear();
-														cs.Fill(queryds,numql,neqlm1,tname[i]); 
+														adapter.Fill(queryds,subSetFrom,subSetRows,tname[i]); 
 													}
 													else
 													{
 														toolStripStatusLabel1.Text=langset.StatusWait;     
 														this.Update();
 														queryds.Clear();
-														cs.Fill(queryds,tname[i]);
+														adapter.Fill(queryds,tname[i]);
 													}
 												}
 												else
@@ -490,7 +483,7 @@ namespace sqlbuilder
 													toolStripStatusLabel1.Text=langset.StatusWait;    
 													this.Update();
 													queryds.Clear();
-													cs.Fill(queryds,0,5,tname[i]); 
+													adapter.Fill(queryds,0,5,tname[i]); 
 												}
 											} //try
 											// nothing to do
@@ -499,7 +492,7 @@ namespace sqlbuilder
 												// When every quoting form fails, the whole export
 												// stops here. Tables already written stay on disk,
 												// and no end line is logged.
-												if(ss!=null) ss.Close();
+												if(myConnection!=null) myConnection.Close();
 												MessageBox.Show("Problem with table name with space in it","SQL Script Builder");
 												return;
 											} //catch
@@ -510,7 +503,7 @@ namespace sqlbuilder
 									}//if(tname[i].Contains(".")) // sheet with spaces
 									else
 									{
-										if(ss!=null) ss.Close();
+										if(myConnection!=null) myConnection.Close();
 										MessageBox.Show("Problem with table name with space in it","SQL Script Builder");
 										return;
 									}
@@ -535,30 +528,30 @@ namespace sqlbuilder
 					if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 					{                        
                          
-						OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM "+tname[i],ss);
-						Form13 x;
-						ss.Open();	
+						OdbcCommand cnt = new OdbcCommand("SELECT COUNT(*) FROM "+tname[i],myConnection);
+						Form13 form13;
+						myConnection.Open();	
 						try
 						{
-							x = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));
+							form13 = new Form13(this,Convert.ToInt32(cnt.ExecuteScalar()));
 						}
 						finally
 						{
-							ss.Close();
+							myConnection.Close();
 						}
 						
-						if(x.ShowDialog()==DialogResult.OK)
+						if(form13.ShowDialog()==DialogResult.OK)
 						{							
-							if(x.radioButton2.Checked==true)
+							if(form13.radioButton2.Checked==true)
 							{								
-								numql = Convert.ToInt32(x.textBox1.Text)-1;
-								neqlm1 = Convert.ToInt32(x.textBox2.Text) - numql ;
+								subSetFrom = Convert.ToInt32(form13.textBox1.Text)-1;
+								subSetRows = Convert.ToInt32(form13.textBox2.Text) - subSetFrom ;
 								Dosubset=true;
 							}
 
-							if(x.radioButton3.Checked==true)
+							if(form13.radioButton3.Checked==true)
 							{
-								querystr = "SELECT * FROM "+tname[i]+" WHERE "+x.textBox3.Text;
+								querystr = "SELECT * FROM "+tname[i]+" WHERE "+form13.textBox3.Text;
 							}
 						}
 						else
@@ -567,7 +560,7 @@ namespace sqlbuilder
 						}
 					} //if (tname.Length==1 && checkBox2.Checked==false && Opt.subset==true)
 
-					OdbcDataAdapter cs = new OdbcDataAdapter(querystr,ss);
+					OdbcDataAdapter adapter = new OdbcDataAdapter(querystr,myConnection);
 					if(checkBox2.Checked==false)
 					{
                     
@@ -576,14 +569,14 @@ namespace sqlbuilder
 							toolStripStatusLabel1.Text=langset.StatusWait;   
 							this.Update();
 							queryds.Clear();
-							cs.Fill(queryds,numql,neqlm1,tname[i]); 
+							adapter.Fill(queryds,subSetFrom,subSetRows,tname[i]); 
 						}
 						else
 						{
 							toolStripStatusLabel1.Text=langset.StatusWait;   
 							this.Update();
 							queryds.Clear();
-							cs.Fill(queryds,tname[i]);
+							adapter.Fill(queryds,tname[i]);
 						}
 					}
 					else
@@ -591,7 +584,7 @@ namespace sqlbuilder
 						toolStripStatusLabel1.Text=langset.StatusWait;
 						this.Update();
 						queryds.Clear();
-						cs.Fill(queryds,0,5,tname[i]);
+						adapter.Fill(queryds,0,5,tname[i]);
 					}
 				}
 
@@ -653,19 +646,15 @@ namespace sqlbuilder
 				//*********************************************	
 				if(Dosubset==false)
 				{
-					e1 = System.Drawing.Color.Black;
-					d1 = DateTime.Now;
-					AddRichLine(richTextBox1,d1.ToString()+" - Table "+tname[i]+" exported.\r\n",e1);
+					AddRichLine(richTextBox1,DateTime.Now.ToString()+" - Table "+tname[i]+" exported.\r\n",System.Drawing.Color.Black);
 				}
 				else
 				{
-					e3 = System.Drawing.Color.Black;
-					d3 = DateTime.Now;
 					// The logged range turns the zero-based start back to 1-based. The numbers are
 					// what was asked for, not how many rows came back, so a range past the end
 					// still reports the requested count.
-					AddRichLine(richTextBox1,d3.ToString()+" - Table "+tname[i]+" - Subset from "+Convert.ToString(numql+1)
-						+" to "+Convert.ToString(numql+neqlm1)+" ("+Convert.ToString(neqlm1)+" Rows) exported.\r\n",e3);
+					AddRichLine(richTextBox1,DateTime.Now.ToString()+" - Table "+tname[i]+" - Subset from "+Convert.ToString(subSetFrom+1)
+						+" to "+Convert.ToString(subSetFrom+subSetRows)+" ("+Convert.ToString(subSetRows)+" Rows) exported.\r\n",System.Drawing.Color.Black);
 				}
 				richTextBox1.ScrollToCaret();                
 				//*********************************************              
@@ -677,11 +666,8 @@ namespace sqlbuilder
 			}//for
 			//--------------------------------    
 
-			e2 = System.Drawing.Color.Black;
-			d2 = DateTime.Now;
-			AddRichLine(richTextBox1,d2.ToString()+" - End of generating csv file(s).\r\n",e2);
-			e4 = System.Drawing.Color.Black;
-			AddRichLine(richTextBox1," -----------------------------------------------------------------\r\n",e4);
+			AddRichLine(richTextBox1,DateTime.Now.ToString()+" - End of generating csv file(s).\r\n",System.Drawing.Color.Black);
+			AddRichLine(richTextBox1," -----------------------------------------------------------------\r\n",System.Drawing.Color.Black);
 			richTextBox1.ScrollToCaret();
 			toolStripStatusLabel1.Text = langset.StatusReady;			
 
