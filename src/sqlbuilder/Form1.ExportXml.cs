@@ -109,9 +109,7 @@ namespace sqlbuilder{
 				toolStripProgressBar1.Value=0;
 				toolStripProgressBar1.Maximum=tab.Length;
 
-					Color displayColor = System.Drawing.Color.Black;
-					DateTime DT = System.DateTime.Now;
-					AddRichLine(richTextBox1,DT.ToString()+" - Start of generating xml file(s)... "+System.Convert.ToString(tab.Length)+" tables to export.\r\n", displayColor);
+					AddRichLine(richTextBox1,System.DateTime.Now.ToString()+" - Start of generating xml file(s)... "+System.Convert.ToString(tab.Length)+" tables to export.\r\n", System.Drawing.Color.Black);
 				   		
 				
 				
@@ -735,15 +733,11 @@ namespace sqlbuilder{
 					
 					//Write in the status textbox
 					if (opt==false) {
-						Color displayColor1 = System.Drawing.Color.Black;
-						DateTime DT1 = System.DateTime.Now;
-						AddRichLine(richTextBox1,DT1.ToString()+" - Table "+tab[i] +" exported.\r\n", displayColor1);
+						AddRichLine(richTextBox1,System.DateTime.Now.ToString()+" - Table "+tab[i] +" exported.\r\n", System.Drawing.Color.Black);
 					}
 					else
 					{
-						Color displayColor2 = System.Drawing.Color.Black;
-						DateTime DT2 = System.DateTime.Now;
-						AddRichLine(richTextBox1,DT2.ToString()+" - Table "+tab[i] +" - Subset from " + System.Convert.ToString(subSet_Low+1) + " to " + System.Convert.ToString((subSet_Low+ subSet_Count)) + " (" + System.Convert.ToString(subSet_Count) + " Rows) exported.\r\n", displayColor2);
+						AddRichLine(richTextBox1,System.DateTime.Now.ToString()+" - Table "+tab[i] +" - Subset from " + System.Convert.ToString(subSet_Low+1) + " to " + System.Convert.ToString((subSet_Low+ subSet_Count)) + " (" + System.Convert.ToString(subSet_Count) + " Rows) exported.\r\n", System.Drawing.Color.Black);
 					}
 					
 					// Keeps the newest log line in view after each table.
@@ -753,12 +747,9 @@ namespace sqlbuilder{
 					toolStripProgressBar1.Value=toolStripProgressBar1.Value+1;
 				}// for
 				
-				Color displayColor3 = System.Drawing.Color.Black;
-				DateTime DT3 = System.DateTime.Now;
-				AddRichLine(richTextBox1,DT3.ToString()+" - End of generating xml file(s).\r\n", displayColor3);
+				AddRichLine(richTextBox1,System.DateTime.Now.ToString()+" - End of generating xml file(s).\r\n", System.Drawing.Color.Black);
 				
-					Color displayColor4 = System.Drawing.Color.Black;
-					AddRichLine(richTextBox1," -----------------------------------------------------------------\r\n", displayColor4);
+					AddRichLine(richTextBox1," -----------------------------------------------------------------\r\n", System.Drawing.Color.Black);
 					
 					this.richTextBox1.ScrollToCaret();
 				
