@@ -94,9 +94,9 @@ namespace sqlbuilder
 				// (frenchToolStripMenuItem). Listing it here would add a duplicate entry.
 				if (langname[0]!="French")
 				{
-					ToolStripMenuItem a=new System.Windows.Forms.ToolStripMenuItem(langname[0]);
-					a.Click+=new System.EventHandler(Lang_click);
-					languageToolStripMenuItem.DropDownItems.Add(a);
+					ToolStripMenuItem item=new System.Windows.Forms.ToolStripMenuItem(langname[0]);
+					item.Click+=new System.EventHandler(Lang_click);
+					languageToolStripMenuItem.DropDownItems.Add(item);
 				}
 			}
 
@@ -223,8 +223,7 @@ namespace sqlbuilder
 			if (Opt.schema=="")
 			{
 				toolStripTextBox1.Text="Schema/Database";
-				Color d=SystemColors.InactiveCaptionText;
-				toolStripTextBox1.BackColor= d;
+				toolStripTextBox1.BackColor= SystemColors.InactiveCaptionText;
 			}
 			else
 			{
@@ -408,17 +407,17 @@ namespace sqlbuilder
 		{
 			if (treeView1.SelectedNode!=null)
 			{
-				int d=treeView1.SelectedNode.Level;
-				if (d==0)
+				int level=treeView1.SelectedNode.Level;
+				if (level==0)
 				{
 					// Double-clicking the root rebuilds the whole source list.
 					RefreshTree(0);
 				}
-				if (d==1)
+				if (level==1)
 				{
 					ListTables();
 				}
-				if (d==2)
+				if (level==2)
 				{
 					// At level 2, ImageIndex tells node kinds apart. 3 generates a script for the
 					// node directly, and 2 expands into the tables it holds.
@@ -431,7 +430,7 @@ namespace sqlbuilder
 						ListSchemaTables();
 					}
 				}
-				if (d==3)
+				if (level==3)
 				{
 					AddDoc();
 				}
@@ -565,8 +564,7 @@ namespace sqlbuilder
 			// 3 the read-only box keeps it.
 			if (toolStripComboBox1.SelectedIndex!=2 && toolStripComboBox1.SelectedIndex!=3)
 			{
-				Color d=SystemColors.ActiveCaptionText;
-				toolStripTextBox1.BackColor= d;
+				toolStripTextBox1.BackColor= SystemColors.ActiveCaptionText;
 				if (toolStripTextBox1.Text=="Schema/Database")
 				{
 					toolStripTextBox1.Text="";
@@ -578,16 +576,14 @@ namespace sqlbuilder
 		{
 			if (toolStripTextBox1.Text=="Schema/Database")
 			{
-				Color c=SystemColors.InactiveCaptionText;
-				toolStripTextBox1.BackColor= c;
+				toolStripTextBox1.BackColor= SystemColors.InactiveCaptionText;
 			}
 			// An emptied box gets the placeholder back, so the box always shows either a schema or
 			// the placeholder.
 			if (toolStripTextBox1.Text=="")
 			{
 				toolStripTextBox1.Text="Schema/Database";
-				Color d=SystemColors.InactiveCaptionText;
-				toolStripTextBox1.BackColor= d;
+				toolStripTextBox1.BackColor= SystemColors.InactiveCaptionText;
 			}
 		}
 
@@ -596,8 +592,7 @@ namespace sqlbuilder
 			if (toolStripComboBox1.SelectedIndex==2 || toolStripComboBox1.SelectedIndex==3)
 			{
 				toolStripTextBox1.Text="Schema/Database";
-				Color d=SystemColors.InactiveCaptionText;
-				toolStripTextBox1.BackColor= d;
+				toolStripTextBox1.BackColor= SystemColors.InactiveCaptionText;
 				toolStripTextBox1.ReadOnly=true;
 			}
 			else
@@ -671,8 +666,7 @@ namespace sqlbuilder
 					// bytes depending on the script type.
 					if (f2.ScriptType==0 || f2.ScriptType==2 || f2.ScriptType==3)
 					{
-						int k=Opt.encoding;
-						switch (k)
+						switch (Opt.encoding)
 						{
 							case 0:
 							b_array= System.Text.Encoding.Default.GetBytes(f2.richTextBox1.Text.ToCharArray());
@@ -694,8 +688,7 @@ namespace sqlbuilder
 					}
 					else
 					{
-						int k=Opt.encoding;
-						switch (k)
+						switch (Opt.encoding)
 						{
 							case 0:
 								s = new StreamWriter(File.Create(f2.saveFileDialog1.FileName), System.Text.Encoding.Default);
@@ -743,8 +736,8 @@ namespace sqlbuilder
 		{
 			// English is selected by passing an empty name, the same value Opt.lang defaults to.
 			SetLanguage("");
-			DialogResult KK=MessageBox.Show("You must restart SQL Script Builder for changes to take effect. Restart Now ?", "SQL Script Builder", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-			if (KK==DialogResult.Yes)
+			DialogResult answer=MessageBox.Show("You must restart SQL Script Builder for changes to take effect. Restart Now ?", "SQL Script Builder", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			if (answer==DialogResult.Yes)
 			{
 				SaveOptions();
 				Application.Restart();
@@ -782,7 +775,7 @@ namespace sqlbuilder
 				StreamWriter fichHist = new StreamWriter(saveFileDialog1.FileName);
 				for (int i = 0; i < richTextBox1.Lines.Length; i++)
 				{
-					fichHist.WriteLine(richTextBox1.Lines[i].ToString());
+					fichHist.WriteLine(richTextBox1.Lines[i]);
 				}
 				fichHist.Close();
 			}
