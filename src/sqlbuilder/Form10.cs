@@ -213,7 +213,7 @@ namespace sqlbuilder
             this.Add.TabIndex = 1;
             this.Add.Text = "Add Foreign key";
             this.Add.UseVisualStyleBackColor = true;
-            this.Add.Click += new System.EventHandler(this.button1_Click);
+            this.Add.Click += new System.EventHandler(this.Add_Click);
             // 
             // TablesInfo
             // 
@@ -466,7 +466,7 @@ namespace sqlbuilder
 
         }
         
-        private void button1_Click(object sender, System.EventArgs e)
+        private void Add_Click(object sender, System.EventArgs e)
         {
             Form11 f, f2;
             Int32 i;
@@ -559,18 +559,15 @@ namespace sqlbuilder
         private void Form10_Load(object sender, System.EventArgs e)
         {
             Int32 i;
-            String[] tmp, tmp2;
+            String[] parts, pkList;
             String db, tb;
             String[] restrictions;
             Int32 j;
             DataTable dt = null;
-            tmp = null;
+            parts = null;
             db = null;
             tb = null;
-            String[] s1 = null;
-            String[] s2 = null;
-            String[] s3 = null;
-            object[] s4 = null;
+            String[] adoList = null;
 
             this.Text = f1.langset.FKWindowCaption;
             Add.Text = f1.langset.FKWindowAdd;
@@ -587,7 +584,6 @@ namespace sqlbuilder
             Done.Text = f1.langset.BtnDone;
             label7.Text = f1.langset.MsgLoadSrcInfo;
             
-                dt = new DataTable();
                 TablesInfo.Tables.Clear();
                 TablesInfo.Tables.Add("PKs");
                 TablesInfo.Tables[0].Columns.Add("TableName");
@@ -604,54 +600,41 @@ namespace sqlbuilder
                     // by table only. The restriction slots are catalog, schema, table, column.
                     if (tableslist[i].Contains("."))
                     {
-                        tmp = tableslist[i].Split('.');
+                        parts = tableslist[i].Split('.');
                         // Text-file sources have no keys, so loading stops here. Add and Load stay
                         // disabled.
-                        if (tmp[1] == "csv" || tmp[1] == "asc" || tmp[1] == "tab" || tmp[1] == "txt")
+                        if (parts[1] == "csv" || parts[1] == "asc" || parts[1] == "tab" || parts[1] == "txt")
                         {
                             MessageBox.Show("Cannot import primary keys from text file.", "SQL Script Builder", MessageBoxButtons.OK,
           MessageBoxIcon.Error);
                             label7.Text = f1.langset.MsgErrLoadSrcInfo;
                             return;
                         }
-                        db = tmp[0];
-                        tb = tmp[1];
-                        s1 = new String[4];
-                        s1[0] = null;
-                        s1[1] = db;
-                        s1[2] = tb;
-                        s1[3] = null;
-                        restrictions = s1;
+                        db = parts[0];
+                        tb = parts[1];
+                        restrictions = new String[4] { null, db, tb, null };
                     }
                     else
                     {
                         db = "";
-                        tb = tableslist[i].ToString();
-                        s2=new String[4];
-                        s2[0] = null;
-                        s2[1] = null;
-                        s2[2] = tb;
-                        s2[3] = null;
-                        restrictions   = s2;
+                        tb = tableslist[i];
+                        restrictions = new String[4] { null, null, tb, null };
                     }
-                    s3 = null;
+                    adoList = null;
                     // When the second method is enabled, the primary key list with more entries is
                     // used.
-                    tmp2 = f1.GetPKList2(m_Cnn, db, tb);
+                    pkList = f1.GetPKList2(m_Cnn, db, tb);
                     if (f1.Opt.useado == true)
                     {
-                        s3 = f1.GetPKList(DSN, db, tb);
-                        if (s3.Length > tmp2.Length)
+                        adoList = f1.GetPKList(DSN, db, tb);
+                        if (adoList.Length > pkList.Length)
                         {
-                            tmp2 = s3;
+                            pkList = adoList;
                         }
                     }
-                    for (j = 0; j < tmp2.Length; j++)
+                    for (j = 0; j < pkList.Length; j++)
                     {
-                        s4 = new object[2];
-                        s4[0] = tableslist[i].ToString();
-                        s4[1] = tmp2[j].ToString();
-                        TablesInfo.Tables[0].Rows.Add(s4);
+                        TablesInfo.Tables[0].Rows.Add(tableslist[i], pkList[j]);
                     }
 
                     // The connection is opened and closed for each table. It must be closed on
@@ -661,11 +644,8 @@ namespace sqlbuilder
                     m_Cnn.Close();
                     for (j = 0; j < dt.Rows.Count; j++)
                     {
-                        object[] s5 = new object[2];
-                        s5[0] = tableslist[i].ToString();
                         // Item 3 of each Columns schema row is taken as the column name.
-                        s5[1] = dt.Rows[j].ItemArray[3].ToString();
-                        TablesInfo.Tables[1].Rows.Add(s5);
+                        TablesInfo.Tables[1].Rows.Add(tableslist[i], dt.Rows[j].ItemArray[3].ToString());
                     }
 
                     progressBar1.Value = progressBar1.Value + 1;
@@ -746,8 +726,7 @@ namespace sqlbuilder
                         if (f.label3.Text == "")
                         {
                             f.label2.Text = "Saved on :";
-                            DateTime lastsave2 = DateTime.Now;
-                            lastsave = lastsave2.ToString();
+                            lastsave = DateTime.Now.ToString();
                             f.label3.Text = lastsave;
                         }
                         else
@@ -769,13 +748,13 @@ namespace sqlbuilder
         private void LoadButton_Click(object sender, System.EventArgs e)
         {
             Form11 f;
-            String[] tmp;
+            String[] fields;
             Boolean er;
             Int32 i;
             String message;
             String[] lines=null;
            
-            tmp = null;
+            fields = null;
             f = null;
             message = null;
             er = false;
@@ -792,12 +771,12 @@ namespace sqlbuilder
                     // A line holding "//" anywhere is skipped as a comment, and a line without ';'
                     // is ignored. Other lines are split into fields: 0 FK table, 1 FK column, 2 PK
                     // table, 3 PK column, 4 selected flag, 5 saved-on text. A line with fewer than
-                    // six fields makes tmp[5] throw.
+                    // six fields makes fields[5] throw.
                     if (!lines[i].Contains("//") && lines[i].Contains(";") )
                     {
                         Int32 j;
 
-                        tmp = lines[i].Split(';');
+                        fields = lines[i].Split(';');
                         f = new Form11(TablesInfo);
                         f.Name = "MyFrame" + Convert.ToString(numFK);
                         for (j = 0; j < tableslist.Length; j++)
@@ -805,7 +784,7 @@ namespace sqlbuilder
                             f.comboBox1.Items.Add(tableslist[j]);
                         }
                         f.label2.Text = "Saved on :";
-                        f.label3.Text = tmp[5];
+                        f.label3.Text = fields[5];
                         f.TopLevel = false;
                         f.Parent = panel1;
 
@@ -815,22 +794,22 @@ namespace sqlbuilder
                         message = "";
                         er = false;
                         // Selecting index 0 first is what fills comboBox2 through Form11's own
-                        // handling. The lookup of tmp[1] that follows depends on that list being
+                        // handling. The lookup of fields[1] that follows depends on that list being
                         // filled.
                         f.comboBox1.SelectedIndex = 0;
 
-                        if (f.comboBox1.Items.IndexOf(tmp[0]) != -1)
+                        if (f.comboBox1.Items.IndexOf(fields[0]) != -1)
                         {
-                            f.comboBox1.SelectedIndex = f.comboBox1.Items.IndexOf(tmp[0]);
-                            if (f.comboBox2.Items.IndexOf(tmp[1]) != -1)
+                            f.comboBox1.SelectedIndex = f.comboBox1.Items.IndexOf(fields[0]);
+                            if (f.comboBox2.Items.IndexOf(fields[1]) != -1)
                             {
-                                f.comboBox2.SelectedIndex = f.comboBox2.Items.IndexOf(tmp[1]);
+                                f.comboBox2.SelectedIndex = f.comboBox2.Items.IndexOf(fields[1]);
                             }
                             else
                             {
                                 f.comboBox2.SelectedIndex = -1;
                                 f.comboBox2.Text = "-- Select Field --";
-                                message = "FK Field " + tmp[1] + " not found.  ";
+                                message = "FK Field " + fields[1] + " not found.  ";
                                 er = true;
                             }
                         }
@@ -844,17 +823,17 @@ namespace sqlbuilder
                             // only while er is false, and er is reset for each line.
                             if (!er)
                             {
-                                message = "FK Table " + tmp[0] + " not found.";
+                                message = "FK Table " + fields[0] + " not found.";
                             }
                             er = true;
                         }
 
-                        if (f.comboBox3.Items.IndexOf(tmp[2]) != -1)
+                        if (f.comboBox3.Items.IndexOf(fields[2]) != -1)
                         {
-                            f.comboBox3.SelectedIndex = f.comboBox3.Items.IndexOf(tmp[2]);
-                            if (f.comboBox4.Items.IndexOf(tmp[3]) != -1)
+                            f.comboBox3.SelectedIndex = f.comboBox3.Items.IndexOf(fields[2]);
+                            if (f.comboBox4.Items.IndexOf(fields[3]) != -1)
                             {
-                                f.comboBox4.SelectedIndex = f.comboBox4.Items.IndexOf(tmp[3]);
+                                f.comboBox4.SelectedIndex = f.comboBox4.Items.IndexOf(fields[3]);
                             }
                             else
                             {
@@ -862,7 +841,7 @@ namespace sqlbuilder
                                 f.comboBox4.Text = "-- Select Field --";
                                 if (!er)
                                 {
-                                    message = "PK Field " + tmp[3] + " not found.";
+                                    message = "PK Field " + fields[3] + " not found.";
                                 }
                                 er = true;
                             }
@@ -875,13 +854,13 @@ namespace sqlbuilder
                             f.comboBox4.Text = "-- Select Field --";
                             if (!er)
                             {
-                                message = "PK Table " + tmp[2] + " not found.";
+                                message = "PK Table " + fields[2] + " not found.";
                             }
                             er = true;
                         }
 
                         // Only the exact text "1" marks a row as selected.
-                        if (tmp[4] == "1")
+                        if (fields[4] == "1")
                         {
                             f.checkBox1.Checked = true;
                         }
@@ -988,8 +967,7 @@ namespace sqlbuilder
                         if (f.label3.Text == "")
                         {
                             f.label2.Text = "Saved on :";
-                            DateTime lastsave2 = DateTime.Now;
-                            lastsave = lastsave2.ToString();
+                            lastsave = DateTime.Now.ToString();
                             f.label3.Text = lastsave;
                         }
                         else
@@ -1138,15 +1116,15 @@ namespace sqlbuilder
             Form11 f,f2 ;
             f2 = null;
             f = null;
-            String[] tmp2,tmp4;
-            String tmp,tmp3;
-            String ss;
+            String[] pkParts,fkParts;
+            String fkTable,pkTable;
+            String constraintName;
 
-            tmp = null;
-            tmp2 = null;
-            ss = null;
-            tmp3 = null;
-            tmp4 = null;
+            fkTable = null;
+            pkParts = null;
+            constraintName = null;
+            pkTable = null;
+            fkParts = null;
 
 
             // Nothing is built when no enabled row is ticked.
@@ -1180,34 +1158,34 @@ namespace sqlbuilder
 
                 if (f2.comboBox1.SelectedItem.ToString().Contains("."))
                 {
-                    tmp4 = f2.comboBox1.SelectedItem.ToString().Split('.');
-                    tmp = tmp4[1];
+                    fkParts = f2.comboBox1.SelectedItem.ToString().Split('.');
+                    fkTable = fkParts[1];
                 }
                 else
                 {
-                    tmp = f2.comboBox1.SelectedItem.ToString();
+                    fkTable = f2.comboBox1.SelectedItem.ToString();
                 }
 
                 if (f2.comboBox3.SelectedItem.ToString().Contains("."))
                 {
-                    tmp2 = f2.comboBox3.SelectedItem.ToString().Split('.');
-                    tmp3 = tmp2[1];
+                    pkParts = f2.comboBox3.SelectedItem.ToString().Split('.');
+                    pkTable = pkParts[1];
                 }
                 else
                 {
-                    tmp3 = f2.comboBox3.SelectedItem.ToString();
+                    pkTable = f2.comboBox3.SelectedItem.ToString();
                 }
                 
                 String fieldfk = f2.comboBox2.SelectedItem.ToString();
                 String fieldpk = f2.comboBox4.SelectedItem.ToString();
 
-                tmp = tmp.Replace("$", "");
-                tmp3 = tmp3.Replace("$", "");
+                fkTable = fkTable.Replace("$", "");
+                pkTable = pkTable.Replace("$", "");
 
                 if (f1.Opt.replace == true)
                 {
-                    tmp = tmp.Replace(" ", "_");
-                    tmp3 = tmp3.Replace(" ", "_");
+                    fkTable = fkTable.Replace(" ", "_");
+                    pkTable = pkTable.Replace(" ", "_");
                     fieldfk = fieldfk.Replace(" ", "_");
                     fieldpk = fieldpk.Replace(" ", "_");
                 }
@@ -1216,22 +1194,22 @@ namespace sqlbuilder
                 // first '.' stripped, '$' removed) and both columns. Example: table "db.Orders",
                 // column "CustId", PK table "Customers", column "Id" gives
                 // "FK_SSB_Orders_CustId_Customers_Id".
-                ss = "FK_SSB_" + tmp + "_" + fieldfk + "_" + tmp3 + "_" + fieldpk;
+                constraintName = "FK_SSB_" + fkTable + "_" + fieldfk + "_" + pkTable + "_" + fieldpk;
                 // For dialect indexes other than 2 and 3, a schema typed into the toolbar box
                 // (anything other than the placeholder text "Schema/Database") is also put into
                 // the name.
                 if (f1.toolStripComboBox1.SelectedIndex != 2 && f1.toolStripComboBox1.SelectedIndex != 3 &&
                      f1.toolStripTextBox1.Text != "Schema/Database")
                 {
-                    ss = "FK_SSB_" + f1.toolStripTextBox1.Text + "_" + tmp + "_" + fieldfk + "_"
-                        + tmp3 + "_" + fieldpk;
+                    constraintName = "FK_SSB_" + f1.toolStripTextBox1.Text + "_" + fkTable + "_" + fieldfk + "_"
+                        + pkTable + "_" + fieldpk;
                 }
 
                 // Hashing gives a 32-character lowercase hex name, so long table and column names
                 // still yield a name of fixed length.
                 if (checkBox1.Checked == true)
                 {
-                    ss = EncodeMD5(ss);
+                    constraintName = EncodeMD5(constraintName);
                 }
 
                 // Dialects 2 and 3 cut the name to 20 characters, and this runs after hashing. Two
@@ -1239,9 +1217,9 @@ namespace sqlbuilder
                 // constraint name.
                 if (f1.toolStripComboBox1.SelectedIndex == 2 || f1.toolStripComboBox1.SelectedIndex == 3)
                 {
-                    if (ss.Length > 20)
+                    if (constraintName.Length > 20)
                     {
-                        ss = ss.Substring(0, 20);
+                        constraintName = constraintName.Substring(0, 20);
                     }
                 }
                 
@@ -1255,16 +1233,16 @@ namespace sqlbuilder
                         // The schema is joined inside the backquotes as `schema`.`table`, because
                         // the surrounding quote characters are added later by the ALTER TABLE
                         // text.
-                        tmp = f1.toolStripTextBox1.Text + "`.`" + tmp;
-                        tmp3 = f1.toolStripTextBox1.Text + "`.`" + tmp3;
+                        fkTable = f1.toolStripTextBox1.Text + "`.`" + fkTable;
+                        pkTable = f1.toolStripTextBox1.Text + "`.`" + pkTable;
                     }
                     if (checkBox2.Checked == true)
                     {
-                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE `" + tmp + "` DROP FOREIGN KEY " + ss + ";\r\n";
+                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE `" + fkTable + "` DROP FOREIGN KEY " + constraintName + ";\r\n";
                     }
-                    f1.FKSQL = f1.FKSQL + "ALTER TABLE `" + tmp + "` ";
-                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + ss + " FOREIGN KEY (" + fieldfk + ") ";
-                    f1.FKSQL = f1.FKSQL + "REFERENCES `" + tmp3 + "`(" + fieldpk + ");\r\n";
+                    f1.FKSQL = f1.FKSQL + "ALTER TABLE `" + fkTable + "` ";
+                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + constraintName + " FOREIGN KEY (" + fieldfk + ") ";
+                    f1.FKSQL = f1.FKSQL + "REFERENCES `" + pkTable + "`(" + fieldpk + ");\r\n";
                 }
                 if (f1.toolStripComboBox1.SelectedIndex == 1)
                 {
@@ -1272,58 +1250,58 @@ namespace sqlbuilder
                     {
                         // Same idea with brackets: the schema and table become [schema].[table]
                         // once the outer brackets are added.
-                        tmp = f1.toolStripTextBox1.Text + "].[" + tmp;
-                        tmp3 = f1.toolStripTextBox1.Text + "].[" + tmp3;
+                        fkTable = f1.toolStripTextBox1.Text + "].[" + fkTable;
+                        pkTable = f1.toolStripTextBox1.Text + "].[" + pkTable;
                     }
                     if (checkBox2.Checked == true)
                     {
-                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE [" + tmp + "] DROP CONSTRAINT " + ss + "\r\nGo\r\n";
+                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE [" + fkTable + "] DROP CONSTRAINT " + constraintName + "\r\nGo\r\n";
                     }
-                    f1.FKSQL = f1.FKSQL + "ALTER TABLE [" + tmp + "]\r\n";
-                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + ss + " FOREIGN KEY (" + fieldfk + ") ";
-                    f1.FKSQL = f1.FKSQL + "REFERENCES [" + tmp3 + "](" + fieldpk + ")\r\n";
+                    f1.FKSQL = f1.FKSQL + "ALTER TABLE [" + fkTable + "]\r\n";
+                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + constraintName + " FOREIGN KEY (" + fieldfk + ") ";
+                    f1.FKSQL = f1.FKSQL + "REFERENCES [" + pkTable + "](" + fieldpk + ")\r\n";
                     f1.FKSQL = f1.FKSQL + "Go\r\n";
                 }
                 if (f1.toolStripComboBox1.SelectedIndex == 4)
                 {
                     if (f1.toolStripTextBox1.Text != "Schema/Database")
                     {
-                        tmp = f1.toolStripTextBox1.Text + "." + tmp;
-                        tmp3 = f1.toolStripTextBox1.Text + "." + tmp3;
+                        fkTable = f1.toolStripTextBox1.Text + "." + fkTable;
+                        pkTable = f1.toolStripTextBox1.Text + "." + pkTable;
                     }
                     if (checkBox2.Checked == true)
                     {
-                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE " + tmp + " DROP CONSTRAINT " + ss + ";\r\n";
+                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE " + fkTable + " DROP CONSTRAINT " + constraintName + ";\r\n";
                     }
-                    f1.FKSQL = f1.FKSQL + "ALTER TABLE " + tmp + " ";
-                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + ss + " FOREIGN KEY (" + fieldfk + ") ";
-                    f1.FKSQL = f1.FKSQL + "REFERENCES " + tmp3 + " (" + fieldpk + ") MATCH FULL;\r\n";
+                    f1.FKSQL = f1.FKSQL + "ALTER TABLE " + fkTable + " ";
+                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + constraintName + " FOREIGN KEY (" + fieldfk + ") ";
+                    f1.FKSQL = f1.FKSQL + "REFERENCES " + pkTable + " (" + fieldpk + ") MATCH FULL;\r\n";
                     
                 }
                 // Dialect 2 upper-cases the table names and never adds a schema prefix. Column
                 // names keep their case.
                 if (f1.toolStripComboBox1.SelectedIndex == 2)
                 {
-                    tmp = tmp.ToUpper();
-                    tmp3 = tmp3.ToUpper();
+                    fkTable = fkTable.ToUpper();
+                    pkTable = pkTable.ToUpper();
                     if (checkBox2.Checked == true)
                     {
-                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE " + tmp + " DROP CONSTRAINT " + ss + ";\r\n";
+                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE " + fkTable + " DROP CONSTRAINT " + constraintName + ";\r\n";
                     }
-                    f1.FKSQL = f1.FKSQL + "ALTER TABLE " + tmp + " ";
-                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + ss + " FOREIGN KEY (" + fieldfk + ") ";
-                    f1.FKSQL = f1.FKSQL + "REFERENCES " + tmp3 + " (" + fieldpk + ");\r\n";
+                    f1.FKSQL = f1.FKSQL + "ALTER TABLE " + fkTable + " ";
+                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + constraintName + " FOREIGN KEY (" + fieldfk + ") ";
+                    f1.FKSQL = f1.FKSQL + "REFERENCES " + pkTable + " (" + fieldpk + ");\r\n";
                 }
                 // Dialect 3 uses the bare table names with no schema prefix and no case change.
                 if (f1.toolStripComboBox1.SelectedIndex == 3)
                 {
                     if (checkBox2.Checked == true)
                     {
-                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE " + tmp + " DROP CONSTRAINT " + ss + ";\r\n";
+                        f1.FKSQL2 = f1.FKSQL2 + "ALTER TABLE " + fkTable + " DROP CONSTRAINT " + constraintName + ";\r\n";
                     }
-                    f1.FKSQL = f1.FKSQL + "ALTER TABLE " + tmp + " ";
-                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + ss + " FOREIGN KEY (" + fieldfk + ") ";
-                    f1.FKSQL = f1.FKSQL + "REFERENCES " + tmp3 + " (" + fieldpk + ");\r\n";
+                    f1.FKSQL = f1.FKSQL + "ALTER TABLE " + fkTable + " ";
+                    f1.FKSQL = f1.FKSQL + "ADD CONSTRAINT " + constraintName + " FOREIGN KEY (" + fieldfk + ") ";
+                    f1.FKSQL = f1.FKSQL + "REFERENCES " + pkTable + " (" + fieldpk + ");\r\n";
                 }
             }
             
