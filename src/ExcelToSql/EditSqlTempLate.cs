@@ -21,7 +21,7 @@ namespace SqlBuilder
             this._id = id;
             // Every edit of the template text re-parses the placeholders and rebuilds the mapping
             // grid.
-            this.TextBox_SqlTempTxt.SkinTxt.TextChanged += new System.EventHandler(this.SkinTxt_DoubleClick);
+            this.TextBox_SqlTempTxt.SkinTxt.TextChanged += new System.EventHandler(this.SkinTxt_TextChanged);
             TextBox_SqlTempTxt.SkinTxt.KeyDown += new KeyEventHandler(EditSqlTempLate_KeyDown);
             // This replaces the horizontal-only scroll bars set in the designer, so long templates
             // scroll vertically.
@@ -164,7 +164,7 @@ namespace SqlBuilder
             }
         }
 
-        private void SkinTxt_DoubleClick(object sender, EventArgs e)
+        private void SkinTxt_TextChanged(object sender, EventArgs e)
         {
             LoadTempsDataG();
         }
@@ -187,17 +187,17 @@ namespace SqlBuilder
                 // Each distinct placeholder gets one row, in order of first appearance. The lazy
                 // match keeps neighbours apart, so "【a】and【b】" yields two rows, not one spanning
                 // both.
-                foreach (string _str in reg.Matches(str).Cast<Match>().Select(x => x.Groups["template"].Value).Distinct().ToList())
+                foreach (string placeholder in reg.Matches(str).Cast<Match>().Select(x => x.Groups["template"].Value).Distinct().ToList())
                 {
                     addIndex = this.DataG_SqlMap.Rows.Add();
                     // A placeholder already stored for this template keeps its saved index and
                     // script. A new one defaults to its row position as the column index, so the
                     // third new placeholder gets "2".
-                    map = GetTempMap(temp == null ? null : temp.SQLMap, _str, addIndex);
+                    map = GetTempMap(temp == null ? null : temp.SQLMap, placeholder, addIndex);
                     // The map id is always blanked here, so rows rebuilt from the text carry no
                     // stored map id into the next save.
                     this.DataG_SqlMap.Rows[addIndex].Cells["sqlmapid"].Value = string.Empty;
-                    this.DataG_SqlMap.Rows[addIndex].Cells["tempStr"].Value = _str;
+                    this.DataG_SqlMap.Rows[addIndex].Cells["tempStr"].Value = placeholder;
                     this.DataG_SqlMap.Rows[addIndex].Cells["excelIndex"].Value = map.excelIndex;
                     this.DataG_SqlMap.Rows[addIndex].Cells["script"].Value = map.script;
                 }
@@ -240,9 +240,8 @@ namespace SqlBuilder
             {
                 return;
             }
-            // Column 3 is the script column, following the designer order tempStr, sqlmapid,
-            // excelIndex, script. Row -1 is the header row.
-            if (e.ColumnIndex != 3)
+            // Only the script column opens the script form.
+            if (e.ColumnIndex != script.Index)
             {
                 return;
             }
@@ -258,7 +257,7 @@ namespace SqlBuilder
                 MessageBoxEx.Show("请输入SQL模板", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            object value = DataG_SqlMap.Rows[e.RowIndex].Cells[3].Value;
+            object value = DataG_SqlMap.Rows[e.RowIndex].Cells["script"].Value;
             // The row index is handed to the script form and comes back as the first argument of
             // SaveScriptEvent.
             ScriptForm form = new ScriptForm(e.RowIndex, value == null ? string.Empty : value.ToString());
@@ -270,9 +269,9 @@ namespace SqlBuilder
         /// Writes the edited script into the row it came from, then saves without the success
         /// dialog.
         /// </summary>
-        private bool Form_SaveScriptEvent(object arg1, string arg2)
+        private bool Form_SaveScriptEvent(object rowIndex, string scriptText)
         {
-            DataG_SqlMap.Rows[Convert.ToInt32(arg1)].Cells[3].Value = arg2;
+            DataG_SqlMap.Rows[Convert.ToInt32(rowIndex)].Cells["script"].Value = scriptText;
             SaveTemp(false);
             return true;
         }

@@ -227,7 +227,7 @@ namespace SqlBuilder
             IRow row = null;
             StringBuilder b = new StringBuilder();
             var str = string.Empty;
-            var tv = string.Empty;
+            var cellValue = string.Empty;
             MRowInfo rinfo = null;
             int j = 0;
             // Counting starts at sheet row 0 and includes LastRowNum, so a header row is turned
@@ -249,17 +249,17 @@ namespace SqlBuilder
                     // excelIndex is used as a zero-based cell position in the row.
                     j = Convert.ToInt32(map.excelIndex);
                     rinfo = BuildeRowInfo(row, j, i);
-                    tv = row.GetCell(j).ToString();
+                    cellValue = row.GetCell(j).ToString();
                     if (!string.IsNullOrEmpty(map.script))
                     {
                         // The script sees the current row only through RowInfo. Its result
                         // replaces the raw cell text.
-                        tv = ScriptUtil.Execute<string>(string.Format(_jstemp, map.script), new Dictionary<string, object>() { { "RowInfo", rinfo } });
+                        cellValue = ScriptUtil.Execute<string>(string.Format(_jstemp, map.script), new Dictionary<string, object>() { { "RowInfo", rinfo } });
                     }
                     // Every occurrence of the placeholder is replaced with the value in single
                     // quotes, with inner quotes doubled: O'Brien becomes 'O''Brien'. A null script
                     // result becomes ''.
-                    str = str.Replace(map.template, string.Format("'{0}'", (tv ?? string.Empty).Replace("'", "''")));
+                    str = str.Replace(map.template, string.Format("'{0}'", (cellValue ?? string.Empty).Replace("'", "''")));
                 }
                 // Each filled template gets a trailing ";" and a CRLF, so the output is one
                 // statement per line.
