@@ -797,7 +797,6 @@ namespace sqlbuilder
 			dt = null;
 
 			int i;
-			string[] list1;
 			string[] ret;
 			toolStripStatusLabel1.Text = langset.StatusList;
 			statusStrip1.Refresh();
@@ -845,10 +844,8 @@ namespace sqlbuilder
 
 			if (form8.ShowDialog() == DialogResult.OK)
 			{
-				list1 = new string [form8.listBox1.Items.Count];
-				form8.listBox1.Items.CopyTo(list1, 0);
-
-				ret = list1;
+				ret = new string [form8.listBox1.Items.Count];
+				form8.listBox1.Items.CopyTo(ret, 0);
 			}
 			else
 			{
