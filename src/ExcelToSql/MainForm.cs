@@ -36,7 +36,9 @@ namespace SqlBuilder
             if (e.Control && e.KeyCode == Keys.A)
             {
                 // Mono's Select keeps the last selection's length, so the caret goes to the start first.
-                TextBox_Sql.SkinTxt.Select(0, 0); TextBox_Sql.SkinTxt.Select(0, TextBox_Sql.SkinTxt.TextLength); e.Handled = true;
+                TextBox_Sql.SkinTxt.Select(0, 0);
+                TextBox_Sql.SkinTxt.Select(0, TextBox_Sql.SkinTxt.TextLength);
+                e.Handled = true;
             }
         }
 

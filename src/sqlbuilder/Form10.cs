@@ -91,6 +91,26 @@ namespace sqlbuilder
             return nb;
         }
         /// <summary>
+        /// True when every enabled row, or only every ticked one, has all four combos set. Otherwise
+        /// MsgSelFKNotSet is shown and the answer is false.
+        /// </summary>
+        private Boolean AllRowsSet(Boolean tickedOnly)
+        {
+            Form11 f;
+            foreach (Control control in panel1.Controls)
+            {
+                f = (Form11)control;
+                if ((f.checkBox1.Checked == true || !tickedOnly) && f.checkBox1.Enabled == true &&
+                    (f.comboBox1.SelectedIndex == -1 || f.comboBox2.SelectedIndex == -1 || f.comboBox3.SelectedIndex == -1 || f.comboBox4.SelectedIndex == -1))
+                {
+                    MessageBox.Show(f1.langset.MsgSelFKNotSet, "SQL Script Builder", MessageBoxButtons.OK,
+                    MessageBoxIcon.Hand);
+                    return false;
+                }
+            }
+            return true;
+        }
+        /// <summary>
         /// Counts enabled rows, ticked or not. Rows that failed to load are disabled and so not
         /// counted.
         /// </summary>
@@ -694,16 +714,9 @@ namespace sqlbuilder
 
             // Every row written must have all four combos set, so a selected row with an empty
             // combo stops the save before the file is made.
-            foreach (Control control in panel1.Controls)
+            if (!AllRowsSet(true))
             {
-                f = (Form11)control;
-                if (f.checkBox1.Checked == true && f.checkBox1.Enabled == true && (f.comboBox1.SelectedIndex == -1 ||
-                    f.comboBox2.SelectedIndex == -1 || f.comboBox3.SelectedIndex == -1 || f.comboBox4.SelectedIndex == -1))
-                {
-                    MessageBox.Show(f1.langset.MsgSelFKNotSet, "SQL Script Builder", MessageBoxButtons.OK,
-                           MessageBoxIcon.Hand);
-                    return;
-                }
+                return;
             }
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -938,16 +951,9 @@ namespace sqlbuilder
 
             // As in Save_Click, an enabled row with an empty combo stops the save before the file
             // is made.
-            foreach (Control control in panel1.Controls)
+            if (!AllRowsSet(false))
             {
-                f = (Form11)control;
-                if (f.checkBox1.Enabled == true && (f.comboBox1.SelectedIndex == -1 || f.comboBox2.SelectedIndex == -1 ||
-                    f.comboBox3.SelectedIndex == -1 || f.comboBox4.SelectedIndex == -1))
-                {
-                    MessageBox.Show(f1.langset.MsgSelFKNotSet, "SQL Script Builder", MessageBoxButtons.OK,
-                           MessageBoxIcon.Hand);
-                    return;
-                }
+                return;
             }
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -1135,16 +1141,9 @@ namespace sqlbuilder
 
             // Every ticked and enabled row must have all four combos set. One incomplete row stops
             // the whole build, because the loop below reads SelectedItem on each of those rows.
-            foreach (Control control in panel1.Controls)
+            if (!AllRowsSet(true))
             {
-                f = (Form11)control;
-                if (f.checkBox1.Checked == true && f.checkBox1.Enabled == true &&
-                    (f.comboBox1.SelectedIndex == -1 || f.comboBox2.SelectedIndex == -1 || f.comboBox3.SelectedIndex == -1 || f.comboBox4.SelectedIndex == -1))
-                {
-                    MessageBox.Show(f1.langset.MsgSelFKNotSet, "SQL Script Builder", MessageBoxButtons.OK,
-                    MessageBoxIcon.Hand);
-                    return;
-                }
+                return;
             }
 
             // Statements are made for the ticked and enabled rows only.

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -12,7 +11,6 @@ namespace sqlbuilder.Tests
 	// Generate SQL (AddDoc) on the tables of gen-mysql.sql (mariadb_test) and gen-pg.sql (pg_test, schema gen), which .ci/run loads.
 	public class GenerateTests
 	{
-
 		// The main window with the test sources' login and plain options; options.dat comes back as it was.
 		static void Run(Action<Form1> body)
 		{

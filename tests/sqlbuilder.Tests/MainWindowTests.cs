@@ -9,7 +9,6 @@ namespace sqlbuilder.Tests
 {
 	public class MainWindowTests
 	{
-
 		static string Item(Form1 f, string name)
 		{
 			return TestUtil.Field<ToolStripItem>(f, name).Text;

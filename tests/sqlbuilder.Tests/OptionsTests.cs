@@ -9,7 +9,6 @@ namespace sqlbuilder.Tests
 	// Options, Login, Add ODBC source, Check for update and About, opened from the menus.
 	public class OptionsTests
 	{
-
 		static void Menu(Form1 f, string item)
 		{
 			TestUtil.Field<ToolStripMenuItem>(f, item).PerformClick();
